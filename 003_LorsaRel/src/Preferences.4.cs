@@ -2,12 +2,10 @@ using System;
 using System.Text;
 using obrovex;
 using System.IO;
-using IAPK;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Brivedor.Logs;
 using System.Threading;
 using System.Resources;
 

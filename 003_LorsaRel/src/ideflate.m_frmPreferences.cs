@@ -14,7 +14,6 @@ namespace LorsaRel
 	using Microsoft.Win32;
 	using ProgressBarControl;
 	using ListViewControl;
-	using TabControls;
 	using SchedulerControl;
 	using LogViewerControl;
 

@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Globalization;
 using obrovex;
-using obrovex.GlobalType;
 
 namespace BriveDor
 {

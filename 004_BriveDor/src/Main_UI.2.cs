@@ -9,13 +9,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 
-using ibwin;
 using obrovex;
 using TreeView.Controls.Tree;
-using LazyCafe.TreeViewControl;
-using HashLib;
-using Nimbrite;
-using FileIO;
 using System.Reflection;
 
 namespace BriveDor

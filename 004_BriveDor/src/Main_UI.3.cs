@@ -9,9 +9,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 
 
-using Core;
-using Header;
-using TreeCtrl;
 using ListViewControl;
 using System.Runtime.CompilerServices;
 

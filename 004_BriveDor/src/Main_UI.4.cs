@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using obrovex;
 using TreeView.Controls.Tree;
-using TabControls;
 
 namespace BriveDor
 {

@@ -11,7 +11,6 @@ using BriveDor.Properties;
 
 using obrovex;
 using ListViewControl;
-using TVControl;
 
 namespace BriveDor
 {

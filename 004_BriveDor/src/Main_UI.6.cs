@@ -8,11 +8,8 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Web;
-using TreeViewControl;
 using ListViewControl;
 using obrovex;
-using OperationsScreen;
-using LogView;
 
 namespace BriveDor
 {

@@ -6,13 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Web;
 using obrovex;
-using TreeCtrl;
-using ListViewCtrl;
-using TabControls;
 using ProgressBarControl;
 using SchedulerControl;
 using SearchBarControl;
-using LogViewer;
 
 namespace BriveDor
 {

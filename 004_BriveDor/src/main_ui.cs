@@ -16,7 +16,6 @@ using SchedulerControl;
 using LogViewerControl;
 using System.Collections.Generic;
 
-using com.evvolix.xbu.ibackup.schedule;
 
 namespace BriveDor
 {

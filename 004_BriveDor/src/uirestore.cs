@@ -1,6 +1,5 @@
 using BriveDor;
 using obrovex;
-using obrovex.SyncWin;
 using System;
 using System.Diagnostics;
 using System.IO;
