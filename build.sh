@@ -18,9 +18,11 @@ if [ -f stubs/win32/Makefile ]; then make -s -C stubs/win32 OUT="$PWD/out"; fi
 dotnet build BackupClient.slnx -nologo -clp:ErrorsOnly
 [ "${1:-}" = "--no-test" ] && exit 0
 
-runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-dlls=$(ls tests/*/bin/Release/*.Tests.dll 2>/dev/null || true)
+dlls=$(ls out/*.Tests.dll 2>/dev/null || true)
 if [ -z "$dlls" ]; then echo "Total: 0, Errors: 0, Failed: 0, Skipped: 0"; exit 0; fi
+# The runner is copied into out/ so that the code under test finds the engine and the other
+# programs beside it (Application.StartupPath), as it does when the programs run.
+cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"xunit.runner.console/2.9.3/tools/net48/* out/
 # The tests get a home of their own: settings, logs and the registry stay out of the user's.
 export HOME="$(mktemp -d)" MONO_IOMAP=all
-xvfb-run -a mono "$runner" $dlls -noshadow -parallel none
+xvfb-run -a mono out/xunit.console.exe $dlls -noshadow -parallel none
