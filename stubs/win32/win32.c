@@ -457,21 +457,24 @@ int ShowWindowAsync(int hwnd, int cmd) { return 1; }
 typedef int (*WNDPROC)(int hwnd, int msg, intptr_t wParam, intptr_t lParam);
 
 /* Window procedures recorded by SetWindowLong, by handle. Handles are compared on their low 32
-   bits, as callers pass them both as int and as IntPtr. */
-static struct { unsigned hwnd; int proc; } procs[64];
+   bits, as callers pass them both as int and as IntPtr. A procedure comes as an int: in a 64-bit
+   process that is the low 32 bits of its address, and the whole address is kept beside it. */
+static struct { unsigned hwnd; int proc; intptr_t addr; } procs[64];
 
-/* Whether p is an address in executable memory of this process. A procedure passed as an int
-   is one only when the process's code addresses fit in 32 bits. */
-static int callable(intptr_t p)
+/* The address in executable memory of this process whose low 32 bits are p; 0 when there is none,
+   or more than one. */
+static intptr_t code_address(int p)
 {
     FILE *f = fopen("/proc/self/maps", "r");
-    unsigned long lo, hi;
+    unsigned long lo, hi, a;
     char perm[5];
-    int ok = 0;
-    while (f && !ok && fscanf(f, "%lx-%lx %4s%*[^\n]", &lo, &hi, perm) == 3)
-        ok = (uintptr_t)p >= lo && (uintptr_t)p < hi && perm[2] == 'x';
+    intptr_t found = 0;
+    int count = 0;
+    while (f && fscanf(f, "%lx-%lx %4s%*[^\n]", &lo, &hi, perm) == 3)
+        for (a = (lo & ~0xFFFFFFFFul) | (unsigned)p; perm[2] == 'x' && a < hi; a += 0x100000000ul)
+            if (a >= lo) { found = (intptr_t)a; count++; }
     if (f) fclose(f);
-    return ok;
+    return count == 1 ? found : 0;
 }
 
 static int find_proc(unsigned hwnd)
@@ -486,23 +489,26 @@ static int find_proc(unsigned hwnd)
 int SetWindowLong(int hwnd, int index, int proc)
 {
     int i = find_proc((unsigned)hwnd), prev = i < 0 ? 0 : procs[i].proc;
-    if (index != GWL_WNDPROC || (proc && !callable(proc))) return 0;
+    intptr_t addr = proc ? code_address(proc) : 0;
+    if (index != GWL_WNDPROC || (proc && !addr)) return 0;
     if (i < 0)
         for (i = 0; i < 63 && procs[i].proc; i++);   /* a free slot */
     procs[i].hwnd = (unsigned)hwnd;
     procs[i].proc = proc;
+    procs[i].addr = addr;
     return prev;
 }
 
 /* prev is a procedure that SetWindowLong returned; 0 is the default one, which does nothing. */
 intptr_t CallWindowProc(int prev, int hwnd, int msg, intptr_t wParam, intptr_t lParam)
 {
-    return prev ? ((WNDPROC)(intptr_t)prev)(hwnd, msg, wParam, lParam) : 0;
+    intptr_t addr = prev ? code_address(prev) : 0;
+    return addr ? ((WNDPROC)addr)(hwnd, msg, wParam, lParam) : 0;
 }
 
 /* Calls the recorded procedure of hwnd on this thread; 0 when it has none. */
 intptr_t SendMessage(int hwnd, int msg, intptr_t wParam, intptr_t lParam)
 {
     int i = find_proc((unsigned)hwnd);
-    return i < 0 ? 0 : CallWindowProc(procs[i].proc, hwnd, msg, wParam, lParam);
+    return i < 0 ? 0 : ((WNDPROC)procs[i].addr)(hwnd, msg, wParam, lParam);
 }
