@@ -527,5 +527,50 @@ namespace obrovex
             public string sPortablePath;
         }
         #endregion "Params struct."
+
+        #region "Application types"
+        /// <summary>
+        /// The flavour of a session (StructParams.nPortable, EVSGlobals.IDRIVEAPPLICATION). The
+        /// values are int constants, and the value converts to and from int, so it compares and
+        /// assigns with those int fields directly.
+        /// </summary>
+        public struct BRIVEDOR_APPLICATION
+        {
+            public const int WINDOWS_APPLICATION = 1;
+            public const int LINUX_PORTABLE = 2;
+            public const int LINUX_DRIVE = 3;
+            public const int MAC_APPLICATION = 4;
+
+            private int value;
+
+            public static explicit operator BRIVEDOR_APPLICATION(int n)
+            {
+                return new BRIVEDOR_APPLICATION { value = n };
+            }
+
+            public static implicit operator int(BRIVEDOR_APPLICATION app)
+            {
+                return app.value;
+            }
+        }
+
+        /// <summary>
+        /// The portable editions, compared with EVSGlobals.IDRIVEAPPLICATION to pick the engine.
+        /// </summary>
+        public static class BrivedorApp
+        {
+            public const int BriveDorPortable = 2;
+            public const int ElmeRaPortable = 3;
+        }
+
+        /// <summary>
+        /// Session end states other than success (1), as stored in the session history.
+        /// </summary>
+        public enum JOBEXIT_STATUS
+        {
+            abortedbyuser = 2,
+            cancelledbyuser = 3
+        }
+        #endregion "Application types"
     }
 }
