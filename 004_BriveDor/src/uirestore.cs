@@ -116,7 +116,7 @@ namespace BriveDor
                         string sSumFilePath = objGlobal.sLogPath + IBCOMMON + "\\" + "Session\\Restore\\" + sSessionIdFile;
                         if (File.Exists(sSumFilePath))
                         {
-                            string sLogSumary = Obrovex.LogManager.Instance.GetLogSummarySection(sSumFilePath);
+                            string sLogSumary = obrovex.LogManager.Instance.GetLogSummarySection(sSumFilePath);
                             sLogSumary = sLogSumary.Replace("[", string.Empty).Replace("]", string.Empty);
                             // Drops the first line of the summary section and trims stray null and
                             // newline characters. If the section has no CRLF, Substring throws and
