@@ -38,10 +38,10 @@ namespace LorsaRel
                 // clear the mapped drive list and fill it up now
                 cmbMapDriveList.Items.Clear();
 
-                strBackedupmappedDrives = LOCALPATH + IBCOMMON + @"\" + sUserName + @"\BacksetData.txt";
+                strBackedupmappedDrives = LOCALPATH + IBCOMMON + @"\" + sUserName + @"\BackSetData.txt";
                 if (File.Exists(strBackedupmappedDrives))
                 {
-                    objUtil.Read_File(LOCALPATH + IBCOMMON + @"\" + sUserName + @"\", "BacksetData.txt", ref strBackedSetMapDriveDetails);
+                    objUtil.Read_File(LOCALPATH + IBCOMMON + @"\" + sUserName + @"\", "BackSetData.txt", ref strBackedSetMapDriveDetails);
                 }
                 // read the mapdetails from the file.
                 strMappedDrives = LOCALPATH + IBCOMMON + @"\IDMappedDrives.txt";
@@ -302,9 +302,15 @@ namespace LorsaRel
         private void LoadProxyDetails()
         {
             string strBufferTemp = "";
+            string strProxyType = "";
 
             try
             {
+                // The type is read and Auto selected before the boxes are filled: their TextChanged
+                // handlers store the type of the option checked at that moment.
+                objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, "Proxy", "ProxyType", ref strProxyType);
+                if (strProxyType.Trim() == "Auto")
+                    rbAuto.Checked = true;
                 //read proxy name and enable that field if value is not empty.
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, "Proxy", "ProxyName", ref strBufferTemp);
                 txtProxyServer.Text = strBufferTemp;
@@ -348,10 +354,9 @@ namespace LorsaRel
                     lblProxyPassword.Enabled = true;
                 }
                 strBufferTemp = "";
-                // if the proxy user is "Auto", select the auto radiobutton, else select manual when a server is set.
+                // if the proxy type is "Auto", select the auto radiobutton, else select manual when a server is set.
 
-                objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, "Proxy", "ProxyUser", ref strBufferTemp);
-                if (strBufferTemp.Trim() == "Auto")
+                if (strProxyType.Trim() == "Auto")
                 {
                     // rbAuto_Click does not run for a change made in code, so there is no IE
                     // lookup. The stored server and port are just locked.

@@ -57,8 +57,6 @@ namespace LorsaRel
         }
         #region "Delegate"
 
-        private delegate void RemoteLoadDelegate();
-
         /// <summary>
         /// Background polling loop. Every 300 ms it reads request flags from the shared settings
         /// file. Each flag set to "1" triggers one action, and the flag is written back to "0" so

@@ -772,7 +772,7 @@ namespace LorsaRel
         {
             // Writing "2" as the first bit of the schedule file is the stop request, and clearing
             // the balloon text stops progress balloons for it.
-            objUtil.WriteFirstBit("ScheduleData.txt", "2");
+            objUtil.WriteFirstBit("scheduleData.txt", "2");
             strBalloonTipText = "";
 
         }
