@@ -300,8 +300,8 @@ namespace AccountServer
         }
 
         /// <summary>
-        /// Web link for a signed-in account: "SUCCESS:" and the page and one-time token that the
-        /// client appends to its SuccessLink; a wrong password or page gets a failure text.
+        /// Web link for a signed-in account: "SUCCESS:" and a one-time token for the page asked for,
+        /// which the client appends to its SuccessLink; a wrong password or page gets a failure text.
         /// </summary>
         private static string AccountLink(string user, string password, string opType)
         {
@@ -313,7 +313,7 @@ namespace AccountServer
             {
                 return "FAILURE: unknown op_type";
             }
-            return "SUCCESS:" + opType + "?uid=" + Uri.EscapeDataString(user) + "&token=" + Guid.NewGuid().ToString("N");
+            return "SUCCESS:" + opType + "." + Guid.NewGuid().ToString("N");
         }
 
         /// <summary>
