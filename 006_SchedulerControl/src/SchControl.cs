@@ -6,6 +6,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using obrovex;
+using static obrovex.GlobalType;
+using BriveDor;
+using LorsaRel;
 using ScheduleForm_Presenter;
 
 namespace SchedulerControl

@@ -60,6 +60,16 @@ namespace BriveDor
 
         }
         /// <summary>
+        /// For a host that passes the user and paths itself (SchControl.SetUserDetails); the
+        /// UserDetails singleton is not read.
+        /// </summary>
+        public GlobalOperation(string appPath, string exePath, string username)
+        {
+            sAppPath = appPath;
+            sEXEPath = exePath;
+            sUsername = username;
+        }
+        /// <summary>
         /// True only when both ProxyName and ProxyPort are non-empty in the Proxy section of the
         /// common settings file; a missing value or any exception gives false.
         /// </summary>

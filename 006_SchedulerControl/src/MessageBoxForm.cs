@@ -21,6 +21,9 @@ namespace LorsaRel
         #endregion
 
         obrovex.Util objUtil = null;
+        // The header and button images: this form is built into SchedulerControl.dll, so they come
+        // from its own resources rather than the program's.
+        System.ComponentModel.ComponentResourceManager images = new System.ComponentModel.ComponentResourceManager(typeof(MessageBoxForm));
         [DllImportAttribute("user32.dll")]
         public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
         [DllImportAttribute("user32.dll")]
@@ -117,7 +120,7 @@ namespace LorsaRel
             // 
             this.lblBriveDorWin.AutoSize = true;
             this.lblBriveDorWin.BackColor = System.Drawing.Color.Transparent;
-            this.lblBriveDorWin.Font = new System.Drawing.Font( Program.strFontName, 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lblBriveDorWin.Font = new System.Drawing.Font( SchedulerControl.SchControl.strFontName, 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblBriveDorWin.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(113)))), ((int)(((byte)(188)))));
             this.lblBriveDorWin.Location = new System.Drawing.Point(12, 12);
             this.lblBriveDorWin.Name = "lblBriveDorWin";
@@ -136,7 +139,7 @@ namespace LorsaRel
             this.Controls.Add(this.pnl_Buttons);
             this.Controls.Add(this.lblMessageText);
             this.Controls.Add(this.pic_Close);
-            this.Font = new System.Drawing.Font( Program.strFontName, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.Font = new System.Drawing.Font( SchedulerControl.SchControl.strFontName, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -211,7 +214,7 @@ namespace LorsaRel
             try
             {                
                 Graphics graphics = e.Graphics;
-                Image imageGrad = Properties.Resources.ide_msgbox_hedbg;
+                Image imageGrad = (Image)images.GetObject("ide_msgbox_hedbg");
                 TextureBrush gradientBrush = new TextureBrush(imageGrad, System.Drawing.Drawing2D.WrapMode.Tile);
 
                 // The header texture is tiled across the full width, but only as tall as the image
@@ -293,9 +296,9 @@ namespace LorsaRel
                 objButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
                 objButton.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(217, 230, 241);
                 objButton.FlatStyle = FlatStyle.Flat;
-                objButton.Image = Properties.Resources.ide_btn_small_nor;
+                objButton.Image = (Image)images.GetObject("ide_btn_small_nor");
                 objButton.ForeColor = System.Drawing.Color.White;
-                objButton.Font = new System.Drawing.Font(Program.strFontName, 13, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
+                objButton.Font = new System.Drawing.Font(SchedulerControl.SchControl.strFontName, 13, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
                 // The button also carries the result, so the form's DialogResult is set on click
                 // even before the handler runs.
                 objButton.DialogResult = dlgResult;
@@ -533,7 +536,7 @@ namespace LorsaRel
             try
             {
                 Button btn = sender as Button;
-                btn.Image = Properties.Resources.ide_btn_small_ovr;
+                btn.Image = (Image)images.GetObject("ide_btn_small_ovr");
             }
             catch (Exception err)
             {
@@ -545,7 +548,7 @@ namespace LorsaRel
             try
             {
                 Button btn = sender as Button;
-                btn.Image = Properties.Resources.ide_btn_small_nor;
+                btn.Image = (Image)images.GetObject("ide_btn_small_nor");
             }
             catch (Exception err)
             {
@@ -557,7 +560,7 @@ namespace LorsaRel
             try
             {
                 Button btn = sender as Button;
-                btn.Image = Properties.Resources.ide_btn_small_clk;
+                btn.Image = (Image)images.GetObject("ide_btn_small_clk");
             }
             catch (Exception err)
             {
@@ -572,7 +575,7 @@ namespace LorsaRel
             try
             {
                 Button btn = sender as Button;
-                btn.Image = Properties.Resources.ide_btn_small_nor;
+                btn.Image = (Image)images.GetObject("ide_btn_small_nor");
             }
             catch (Exception err)
             {
