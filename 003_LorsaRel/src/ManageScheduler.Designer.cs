@@ -56,7 +56,7 @@ namespace LorsaRel
             this.ManageSch.BlockUpdateSch = false;
             this.ManageSch.CutoffTime = new System.DateTime(2012, 7, 19, 20, 0, 0, 0);
             this.ManageSch.DesktopNotify = true;
-            this.ManageSch.EmailNotification = "Example: user1@mail.example;user2@mail.example";
+            this.ManageSch.EmailNotification = "Example: test@myworld.com;test@sample.com";
             this.ManageSch.Font = new System.Drawing.Font(Program.strFontName, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.ManageSch.Location = new System.Drawing.Point(16, 66);
             this.ManageSch.MissedBackup = false;

@@ -81,7 +81,7 @@ namespace ScheduleForm.Model
 					// numbers, e.g. 2024/03/05 and 14:30:00 give 20240305 and 143000.
 					sttm = this.SchSortBuildDate(dt.Date.ToString("yyyy/MM/dd"));
 					sttm += this.SchSortBuildDate(ts.ToString());
-					csdate = this.SchSortBuildDate(DateTime.Now.ToString("yyyy/MM/ddH:mm:ss"));
+					csdate = this.SchSortBuildDate(DateTime.Now.ToString("yyyy/MM/ddHH:mm:ss"));
 					
 					if (mode.CompareTo("Monthly") == 0)
 					{
@@ -109,8 +109,8 @@ namespace ScheduleForm.Model
                         sval = dtHour.ToShortDateString() + " " + timevalue.ToString("h:mm:ss tt", new CultureInfo("en-US"));
 						if (Convert.ToInt64(chtmhour) > Convert.ToInt64(sttime))
 						{
-							DateTime sHr = DateTime.Now;
-							sval = sHr.ToShortDateString() + " " + DateTime.Now.AddHours(1.0).ToString("h:mm:ss tt", new CultureInfo("en-US"));
+							DateTime sHr = DateTime.Now.AddHours(1.0);
+							sval = sHr.ToShortDateString() + " " + sHr.ToString("h:mm:ss tt", new CultureInfo("en-US"));
 						}
 					}
 					else
@@ -222,7 +222,7 @@ namespace ScheduleForm.Model
 		{
 			int totalrecords = 0;
 			// Throws if the schedule file is missing.
-			String[] confilerecords = System.IO.File.ReadAllLines(sApppath + @"\" + IBCOMMON + @"\ScheduleData.txt");
+			String[] confilerecords = System.IO.File.ReadAllLines(sApppath + @"\" + IBCOMMON + @"\scheduleData.txt");
 			totalrecords = confilerecords.Length;
 			return totalrecords;
 		}
@@ -235,7 +235,7 @@ namespace ScheduleForm.Model
 			try
 			{
 				// Any read failure returns the lines read so far.
-				StreamReader sr = new StreamReader(sApppath + @"\" + IBCOMMON + @"\ScheduleData.txt");
+				StreamReader sr = new StreamReader(sApppath + @"\" + IBCOMMON + @"\scheduleData.txt");
 				string schcontent;
 				while ((schcontent = sr.ReadLine()) != null)
 				{
@@ -264,7 +264,7 @@ namespace ScheduleForm.Model
 				List<string> SchRefreshList = new List<string>();
 				try
 				{
-					if (System.IO.File.Exists(sApppath + @"\" + IBCOMMON + @"\ScheduleData.txt"))
+					if (System.IO.File.Exists(sApppath + @"\" + IBCOMMON + @"\scheduleData.txt"))
 					{
 						SchRefreshList = this.GetSchListItems();
 						if (SchRefreshList.Count > 0)
@@ -458,7 +458,7 @@ namespace ScheduleForm.Model
 						{
 							DateTime dtOneHourAdd = DateTime.Now;
 							DateTime dtHour = dtOneHourAdd.AddHours(1.0);
-							string strcurr_hr = dtHour.ToString("h");
+							string strcurr_hr = dtHour.ToString("%h");
 							int curr_hr = Convert.ToInt16(strcurr_hr);
 							
 							// Before 6:mm AM an hour is drawn between one hour from now and about

@@ -34,7 +34,7 @@ namespace SchedulerControl
         private bool m_LoadFlag;
         private bool bNeedUpdate = true;
         public static string strFontName = "Arial";
-        private string sPrvDtpicVal = "";
+        private string sPrvDtpicVal = null;
         
 
         #region ------- Constructor --------
@@ -707,7 +707,7 @@ namespace SchedulerControl
                 ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\", IBWINIDRIVEINI, ELMERAIDRIVE, "CUTOFFTIME", (chkCutoffTime.Checked ? CutoffTime.ToLongTimeString() : "0"));
                 ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\", IBWINIDRIVEINI, ELMERAIDRIVE, "MISSEDBACKUP", (MissedBackup ? "1" : "0"));
                 ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\", IBWINIDRIVEINI, ELMERAIDRIVE, "desktopnotify", (DesktopNotify ? "1" : "0"));
-                ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\" + m_GlobalOp.sUsername + @"\", IBWINSERVERINI, ELMERAIDRIVE, "NoSchedule", (m_NoSchFlag) ? "1" : "0");
+                ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\" + (m_schstruct.username ?? m_GlobalOp.sUsername) + @"\", IBWINSERVERINI, ELMERAIDRIVE, "NoSchedule", (m_NoSchFlag) ? "1" : "0");
             }
             catch (Exception er)
             {
@@ -725,6 +725,7 @@ namespace SchedulerControl
         {
             string str = "";
             obrovex.Util ap = new Util(m_GlobalOp.sAppPath, m_GlobalOp.sEXEPath);
+            m_LoadFlag = true;
             try
             {
                 ap.ReadUserProfile(m_GlobalOp.sAppPath + @"\IBCOMMON\", IBWINIDRIVEINI, ELMERAIDRIVE, "CUTOFFTIME", ref  str);
@@ -795,6 +796,7 @@ namespace SchedulerControl
                 string msg = er.Message;
                 Write_Trace("LoadPreference  " + msg);
             }
+            m_LoadFlag = false;
         }
 
         /// <summary>
@@ -813,7 +815,7 @@ namespace SchedulerControl
             }
             try
             {
-                if (System.IO.File.Exists(m_GlobalOp.sAppPath + @"\" + IBCOMMON + @"\ScheduleData.txt"))
+                if (System.IO.File.Exists(m_GlobalOp.sAppPath + @"\" + IBCOMMON + @"\scheduleData.txt"))
                 {
                     if (m_schlist.Count > 0)
                     {
@@ -835,7 +837,7 @@ namespace SchedulerControl
                             // of the records. m_schlist[0] is its parsed entry, which is why the
                             // record loops start at 1.
                             string strBit = "";
-                            ap.ReadFileBits("ScheduleData.txt", 1, ref strBit);
+                            ap.ReadFileBits("scheduleData.txt", 1, ref strBit);
                             totdata = strBit + Environment.NewLine;
                             if (wizsch.recordno != "")
                             {
@@ -845,7 +847,7 @@ namespace SchedulerControl
                         }
                         else
                         {
-                            ap.ReadFileBits("ScheduleData.txt", 1, ref totdata);
+                            ap.ReadFileBits("scheduleData.txt", 1, ref totdata);
                             totdata = totdata + Environment.NewLine;
                             i = 1;
                         }
@@ -913,9 +915,9 @@ namespace SchedulerControl
                     }
 
                     // The file is written as UTF-16 (Encoding.Unicode) with no trailing line
-                    // break. "scheduleData.txt", "ScheduleData.txt" and "scheduledata.txt" in this
-                    // class name one file only because Windows file names are case-insensitive.
-                    ap.File_WriteAppend(m_GlobalOp.sAppPath + @"\IBCOMMON\", "scheduleData.txt", totdata.TrimEnd(new char[] { '\r', '\n' }), false, false, 0, Encoding.Unicode);
+                    // break. Its name is spelled "scheduleData.txt" everywhere: off Windows, file
+                    // names are case-sensitive. A list that failed to load leaves the file as it is.
+                    if (m_schlist.Count > 0) ap.File_WriteAppend(m_GlobalOp.sAppPath + @"\IBCOMMON\", "scheduleData.txt", totdata.TrimEnd(new char[] { '\r', '\n' }), false, false, 0, Encoding.Unicode);
                 }
                 else
                 {
@@ -937,10 +939,10 @@ namespace SchedulerControl
                     // With "no schedule" set nothing is written, but the in-memory list is still
                     // refilled.
                     if (!m_NoSchFlag)
-                        ap.File_WriteAppend(m_GlobalOp.sAppPath + @"\IBCOMMON\", "ScheduleData.txt", totdata, false, false, 0, Encoding.Unicode);
+                        ap.File_WriteAppend(m_GlobalOp.sAppPath + @"\IBCOMMON\", "scheduleData.txt", totdata, false, false, 0, Encoding.Unicode);
                     FillSchList(totdata);
                 }
-                ap.ReadFileBits("ScheduleData.txt", 1, ref getdata);
+                ap.ReadFileBits("scheduleData.txt", 1, ref getdata);
                 
             }
             catch (Exception er)
@@ -1353,6 +1355,7 @@ namespace SchedulerControl
                     if (m_NoUserNameFlag || m_schstruct.recordno == "" || m_schstruct.recordno == null)
                     {
                         m_schstruct.recordno = m_SchPresenter.GetNewSchRecordNo().ToString();
+                        if (m_schlist.Count == 0) FillSchList("");
                         m_schlist.Add(m_schstruct);
                         m_NoUserNameFlag = false;
                     }
@@ -1420,6 +1423,8 @@ namespace SchedulerControl
             string[] AllDays = { firday, twodays, threedays, fourdays, six, satday, ddays };
             string[] Weekdays = { twodays, threedays, fourdays, six, satday };
 
+            if (sWeekArray == "Monthly" || sWeekArray == "Hourly")
+                return sWeekArray;
             if (sWeekArray.ToLower() == String.Concat(AllDays).ToLower())
                 return "Daily";
             else if (sWeekArray.ToLower() == firday.ToLower() + ddays.ToLower())
@@ -1715,7 +1720,7 @@ namespace SchedulerControl
 
         private void DTPCutoffTime_ValueChanged(object sender, EventArgs e)
         {
-            SavePreference();
+            if (!m_LoadFlag) SavePreference();
         }
 
         private void tabControlEx1_Selected(object sender, TabControlEventArgs e)
@@ -1769,7 +1774,7 @@ namespace SchedulerControl
             }
             else
             {
-                ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\" + IBCOMMON + @"\" + m_GlobalOp.sUsername + @"\",
+                ap.WriteUserProfile(m_GlobalOp.sAppPath + @"\" + IBCOMMON + @"\" + (m_schstruct.username ?? m_GlobalOp.sUsername) + @"\",
                     IBWINSERVERINI, ELMERAIDRIVE, "MAILNOTI", "0");
                 txtEmailNotification_Leave(sender, e);
             }
@@ -1931,7 +1936,7 @@ namespace SchedulerControl
 
         /// <summary>
         /// Compares the value's text with the last one seen, so an update runs only on a real
-        /// change. The first mouse-up or key-up only records a baseline.
+        /// change. sPrvDtpicVal starts as null, not "", so the first change is saved too.
         /// </summary>
         private void DTPicker_MouseUp(object sender, MouseEventArgs e)
         {
