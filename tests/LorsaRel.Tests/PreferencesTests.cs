@@ -289,7 +289,7 @@ namespace LorsaRel.Tests
         }
 
         [Fact]
-        public void TrayMenuPausesDisablesAndStopsTheScheduledBackup()
+        public void TrayMenuPausesDisablesStopsAndManagesTheScheduledBackups()
         {
             SignIn("alice", "alice123");
             Preferences f = Open();
@@ -302,7 +302,7 @@ namespace LorsaRel.Tests
             Assert.Equal("0", Ini(SEC, "DisableAllSchdulers"));
 
             // The scheduler's file while a scheduled backup runs: flag 1 before the records.
-            util.WriteFile(Common, "scheduleData.txt", "1\r\nalice|Default BackupSet\r\n", Encoding.Unicode);
+            util.WriteFile(Common, "scheduleData.txt", "1\r\n1\b\bDefault BackupSet\b\b12-14-2026 23:45:00\b\b12-13-2026 10:00:00\b\bMy BriveDor/\b\b3\b\b\b\b0\b\b\b\b\b\b\b\b\b\b0\b\b1\b\b0\b\b202612142345\b\balice\b\b1\b\b0\b\b1234567", Encoding.Unicode);
             Raise(tray, "OnOpening", new System.ComponentModel.CancelEventArgs());
             Assert.False(disable.Enabled);
             Get<ToolStripMenuItem>(f, "mnuPauseBackup").PerformClick();
@@ -314,6 +314,11 @@ namespace LorsaRel.Tests
             string bit = "";
             util.ReadFileBits("scheduleData.txt", 1, ref bit);
             Assert.Equal("2", bit);
+
+            Get<ToolStripMenuItem>(f, "mnuManageAllSchJob").PerformClick();
+            ManageScheduler jobs = Get<ManageScheduler>(f, "frm_ManageSch");
+            Assert.Equal("alice", jobs.ManageSch.Sch_list_lv.Items[0].SubItems[2].Text);
+            jobs.Hide();
         }
 
         [Fact]
