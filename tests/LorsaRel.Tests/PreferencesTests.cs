@@ -376,6 +376,7 @@ namespace LorsaRel.Tests
             Directory.CreateDirectory(home);
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LorsaRel.exe") + "\" min") { UseShellExecute = false };
             start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables.Remove("XDG_DATA_HOME");
             Process program = Process.Start(start);
             string common = home + "/.local/share\\" + ResourceDictionary.Resources.GetResource("StrPortablePath") + "\\IBCOMMON\\";
             try
