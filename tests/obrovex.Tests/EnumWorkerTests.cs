@@ -12,11 +12,12 @@ namespace obrovex.Tests
     /// </summary>
     public class EnumWorkerTests
     {
-        private readonly string m_App = Path.Combine(Path.GetTempPath(), "enum" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly string m_App = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/enum" + Guid.NewGuid().ToString("N") + "/";
 
+        // Edition 3 is loaded first, as in the other tests of this process.
         public EnumWorkerTests()
         {
-            ResourceDictionary.Resources.LoadResources(2);
+            ResourceDictionary.Resources.LoadResources(3);
         }
 
         private GlobalType.ENGINE Engine(string sSetFile, string sSet)
@@ -86,7 +87,7 @@ namespace obrovex.Tests
             ldb.DB_UnInitializeLocalDB();
             ldb.DB_PortabledbMerge("user");
 
-            EVSGlobals objGlobal = new EVSGlobals { IDRIVEAPPLICATION = 2, sPortablePath = sPortable, NO_MIRROR_TRF = true };
+            EVSGlobals objGlobal = new EVSGlobals { IDRIVEAPPLICATION = 3, sPortablePath = sPortable, NO_MIRROR_TRF = true };
             EnumWorker worker = Run(objGlobal, Engine("RestoresetData.txt", "\b/PC/docs/:0\b/PC/x/y.txt:7"), "Restore");
 
             Assert.Equal(2, worker.GetEThFileDmpCnt());

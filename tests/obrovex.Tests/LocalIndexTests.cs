@@ -13,7 +13,7 @@ namespace obrovex.Tests
     /// </summary>
     public class LocalIndexTests
     {
-        private readonly string m_Root = Path.Combine(Path.GetTempPath(), "ldb" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly string m_Root = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/ldb" + Guid.NewGuid().ToString("N") + "/";
 
         private string Query(string sOperation, string sDir, string sPattern, GlobalType.SearchMethods search = new GlobalType.SearchMethods())
         {
