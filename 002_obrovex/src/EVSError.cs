@@ -536,14 +536,14 @@ namespace obrovex
                     // network-type string also appears. The generic "idevs error:" line is not
                     // counted in this path.
                     if (!MacthRetryErrors(lstErrLine, false))
-                        return false;
-                    else
                         return true;
+                    else
+                        return false;
                 }
 
                 // No class above matched. Retry is reported only if a network string or a generic
                 // "idevs error:" line is present.
-                return MacthRetryErrors(lstErrLine, true);
+                return !MacthRetryErrors(lstErrLine, true);
             }            
             catch (Exception ex)
             {

@@ -56,5 +56,27 @@ namespace obrovex.Tests
             Assert.Equal("abc", File.ReadAllText(m_Tmp + "restored/a.txt"));
             Assert.Equal("defg", File.ReadAllText(m_Tmp + "restored/sub/b.txt"));
         }
+
+        [Fact]
+        public void AFileTheEngineCannotReadIsLoggedAndTheBackupEnds()
+        {
+            ResourceDictionary.Resources.LoadResources(3);
+            string sSrc = m_Tmp + "src/";
+            string sPortable = m_Tmp + "portable/alice/";
+            Directory.CreateDirectory(sSrc);
+            File.WriteAllText(sSrc + "good.txt", "abc");
+            Process.Start("ln", "-s " + m_Tmp + "missing " + sSrc + "gone.txt").WaitForExit();
+            Directory.CreateDirectory(m_Tmp + "app/IBCOMMON/alice");
+            File.WriteAllText(m_Tmp + "app/IBCOMMON/alice/BackSetData.txt", "\b" + sSrc, Encoding.Unicode);
+            string sComp = new Util(m_Tmp + "app/", "").GetCompName("alice");
+            string sErr = "";
+
+            // A per-file error is logged once; it is no reason to run the same list again.
+            var backup = System.Threading.Tasks.Task.Run(() => new Backup().DoBackup(Session("Backup", sPortable + sComp + "/", sPortable), ref sErr, 0, Process.GetCurrentProcess()));
+            Assert.True(backup.Wait(120000), "the backup did not end");
+            Assert.Equal("abc", File.ReadAllText(sPortable + sComp + sSrc + "good.txt"));
+            string sLog = File.ReadAllText(m_Tmp + "app/IBCOMMON/Session/Backup/session1", Encoding.Unicode);
+            Assert.Contains(sSrc + "gone.txt", sLog);
+        }
     }
 }
