@@ -26,6 +26,7 @@ namespace BriveDor
         private String IBWINSERVERINI = String.Empty;
         private String IBWINIDRIVEINI = String.Empty;
         private String IBACKUPIDRIVE = String.Empty;
+        private String ELMERAIDRIVE { get { return IBACKUPIDRIVE; } }
         private String APP_VERSION = String.Empty;
 
         private String m_ItemCount = "";
@@ -153,7 +154,7 @@ namespace BriveDor
 
                 this.splitContainer2.Panel2Collapsed = true;
                 this.m_threadExcute = new ExecuteThread();
-                this.m_OperComplete = new OperationCompleteStatus();
+                m_OperComplete = new OperationCompleteStatus();
 
                 if (strArgString == "1")
                 {

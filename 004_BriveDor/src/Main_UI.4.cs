@@ -409,7 +409,7 @@ namespace BriveDor
 
                     // Check and Diplay Message for Backup path.
 
-                    if (obrovex.UserDetails.IDRIVEAPPLICATION == 2 || obrovex.UserDetails.IDRIVEAPPLICATION == 3)
+                    if (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3)
                     {
                         // In application modes 2 and 3, the folder that backups are written to
                         // cannot be a source. It is unchecked again and a message is shown.

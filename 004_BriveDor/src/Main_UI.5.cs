@@ -1047,7 +1047,7 @@ namespace BriveDor
                     {
                         // Parent check state is recomputed from the first new child, so the node's
                         // tick reflects what was reloaded.
-                        TVControl.TVControl.ParentCheck(Tree_View.SelectedNode.Children[0]);
+                        TVControl.ParentCheck(Tree_View.SelectedNode.Children[0]);
                     }
 
                     System.Windows.Forms.Application.DoEvents();

@@ -24,7 +24,7 @@ namespace BriveDor
         private void listView_Search_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // The wait cursor is shown over the result list until the search completes.
-            if(this.m_OperComplete.IsSearchComplete)
+            if(m_OperComplete.IsSearchComplete)
             {
                 this.listView_Search.Cursor = System.Windows.Forms.Cursors.Default;
             }
@@ -875,13 +875,13 @@ namespace BriveDor
             {
                 // IsReindexingComplete acts as a re-entry guard. A second click while a re-index
                 // is running, or while its prompt is open, returns at once.
-                if (this.m_OperComplete.IsReindexingComplete == false)
+                if (m_OperComplete.IsReindexingComplete == false)
                 {
                     return;
                 }
                 else
                 {
-                    this.m_OperComplete.IsReindexingComplete = false;
+                    m_OperComplete.IsReindexingComplete = false;
                 }
 
                 MessageBoxForm frmMsgBox = new MessageBoxForm();
@@ -903,7 +903,7 @@ namespace BriveDor
                         Thread.Sleep(20);
                         Application.DoEvents();
                     } while (thRecreation.IsAlive == true);
-                    this.m_OperComplete.IsReindexingComplete = true;
+                    m_OperComplete.IsReindexingComplete = true;
                     GetPortableQuato();
                     RefreshTree(_treeView_Remote);
                 }
@@ -914,7 +914,7 @@ namespace BriveDor
             catch (Exception excpt)
             {
                 // Resetting the flag on error keeps a failure from blocking every later re-index.
-                this.m_OperComplete.IsReindexingComplete = true;
+                m_OperComplete.IsReindexingComplete = true;
                 Write_Trace("mnu_Reindex_Click: " + excpt.Message);
             }
         }

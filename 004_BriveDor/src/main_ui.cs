@@ -467,12 +467,6 @@ namespace BriveDor
         /// the field unchanged. Members can be assigned in place only because SimpAutoAppPath is a
         /// field; as a property, such assignments would not compile.
         /// </summary>
-        public struct STRUCTAUTOFILELIST
-        {
-            public string szAutoFilesBackup;
-            public int iTotalCount;
-            public string sPortableDrvPath;
-        }
         //Auto Backup Restore variables
         public Main_UI.STRUCTAUTOFILELIST SimpAutoAppPath = new STRUCTAUTOFILELIST();
 
