@@ -2555,7 +2555,7 @@ namespace BriveDor
                     if (File.Exists(GlobalOp.sEXEPath + lpClassName))
                     {
                         Application.DoEvents();
-                        Process.Start(GlobalOp.sEXEPath + lpClassName, "senderr");
+                        Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + lpClassName, "senderr");
                         Application.DoEvents();
                     }
                 }
@@ -2649,7 +2649,7 @@ namespace BriveDor
                     if (File.Exists(GlobalOp.sEXEPath + sExeName))
                     {
                         Application.DoEvents();
-                        Process.Start(GlobalOp.sEXEPath + sExeName);
+                        Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + sExeName);
                         Application.DoEvents();
                     }
                 }
@@ -2742,7 +2742,7 @@ namespace BriveDor
                     num = FindWindow(null, UserDetails.strPrefWindow);
                     if (num == 0)
                     {
-                        Process.Start(GlobalOp.sEXEPath + UserDetails.strTrayExeName, "proxytab");
+                        Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + UserDetails.strTrayExeName, "proxytab");
                     }
                     else
                     {

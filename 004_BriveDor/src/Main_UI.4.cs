@@ -130,7 +130,7 @@ namespace BriveDor
                         }
                         else
                         {
-                            nodePath = Convert.ToString(_treeView.SelectedNode) + ":\\";
+                            nodePath = FolderBrowserModel.FolderOf(Convert.ToString(_treeView.SelectedNode));
                         }
                         // Reference-path nodes under the unchecked path take on its unchecked
                         // state, so copies of the same folder elsewhere in the tree stay in step.
@@ -216,7 +216,7 @@ namespace BriveDor
                                     {
                                         if (driveCount == 0)
                                         {
-                                            ListViewItem item = new ListViewItem(unqbkset1[i] + ":\\", 2);
+                                            ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
                                             bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                             if (!flag5)
                                             {
@@ -232,7 +232,7 @@ namespace BriveDor
                                         }
                                         else
                                         {
-                                            ListViewItem item = new ListViewItem(unqbkset1[i] + ":\\", 2);
+                                            ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
 
                                             bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                             if (!flag5)
@@ -524,7 +524,7 @@ namespace BriveDor
                         }
                         else
                         {
-                            nodePath = Convert.ToString(_treeView.SelectedNode) + ":\\";
+                            nodePath = FolderBrowserModel.FolderOf(Convert.ToString(_treeView.SelectedNode));
                         }
 
                         if (TVControl.EnumNodeRefPathSet != null)
@@ -613,7 +613,7 @@ namespace BriveDor
                                         {
                                             if (driveCount == 0)
                                             {
-                                                ListViewItem item = new ListViewItem(unqbkset1[i] + ":\\", 2);
+                                                ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
                                                 bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                                 if (!flag5)
                                                 {
@@ -629,7 +629,7 @@ namespace BriveDor
                                             }
                                             else
                                             {
-                                                ListViewItem item = new ListViewItem(unqbkset1[i] + ":\\", 2);
+                                                ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
 
                                                 bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                                 if (!flag5)

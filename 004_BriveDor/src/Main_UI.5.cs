@@ -131,6 +131,7 @@ namespace BriveDor
                             ShowHideVisualImg(false, "restore", false);
                         }
                         lbl_VisualHelp.Show();
+                        schControl.ReadSchData(false, true);
                         break;
                     case "logtabpage":
                         if (bBackupIsRunning)
@@ -154,6 +155,7 @@ namespace BriveDor
                             ShowHideVisualImg(false, "restore", false);
                         }
                         lbl_VisualHelp.Hide();
+                        FilterLogFiles_SelectedIndexChanged(null, null);
                         break;
                }
 

@@ -34,7 +34,7 @@ namespace BriveDor
                 {
                     if (File.Exists(objGO.sEXEPath + strPrefExeName))
                     {
-                        Process.Start(objGO.sEXEPath + strPrefExeName, "excltab");
+                        Process.Start(objUt.GetShortPath(objGO.sEXEPath) + strPrefExeName, "excltab");
                     }
                 }
                 else
@@ -910,7 +910,7 @@ namespace BriveDor
                 {
                     // The portable path always contains at least ":\", so it is never empty and
                     // the machine-name fallback below never applies here.
-                    strMachineName = cmbbox_PortableDrive.Text + ":\\" + UserDetails.strPortablePath + "\\";
+                    strMachineName = DriveRoot(cmbbox_PortableDrive.Text) + UserDetails.strPortablePath + "\\";
                     // To display the MPC from the given machine
                     if (strMachineName == "")
                         strMachineName = System.Environment.MachineName.ToUpper();

@@ -473,7 +473,8 @@ namespace BriveDor
                     // Each entry from Environment.GetLogicalDrives looks like "C:\", so dropping
                     // the last two characters leaves the bare letter, e.g. "E:\" becomes "E". The
                     // combo box and the saved "PortableDrive" setting both hold only this letter.
-                    string shortDrive = volume.Substring(0, volume.Length - 2);
+                    // A mount point, such as "/", is kept whole.
+                    string shortDrive = volume.Length == 3 && volume.EndsWith(":\\") ? volume.Substring(0, 1) : volume;
                     DriveInfo di = new DriveInfo(shortDrive);
                     if (di.DriveType == DriveType.Removable)
                     {
@@ -538,7 +539,7 @@ namespace BriveDor
                     {
                         // This builds the local backup root from the drive letter, e.g. "E" plus a
                         // portable folder "Backup" gives "E:\Backup\".
-                        _strPortablePath = this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString() + ":\\" + UserDetails.strPortablePath + "\\";
+                        _strPortablePath = DriveRoot(this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString()) + UserDetails.strPortablePath + "\\";
                     }
                     else
                     {
@@ -706,7 +707,7 @@ namespace BriveDor
                     {
                         return true;
                     }
-                    else if (_strChkStrLine.Contains(strPortableDrive + ":\\" + (char)(8)) || _strChkStrLine.Substring(_strChkStrLine.Length - 3).Contains(strPortableDrive + ":\\") || _strChkStrLine.Contains(GetPortablePath()))
+                    else if (_strChkStrLine.Contains(DriveRoot(strPortableDrive) + (char)(8)) || _strChkStrLine.EndsWith(DriveRoot(strPortableDrive)) || _strChkStrLine.Contains(GetPortablePath()))
                     {
                         return false;
                     }
@@ -769,7 +770,7 @@ namespace BriveDor
                     return;
                 }
                 
-                if (objUtil.ChkforWriteAccess_Folder(cmbbox_PortableDrive.Text + ":\\") == false)
+                if (objUtil.ChkforWriteAccess_Folder(DriveRoot(cmbbox_PortableDrive.Text)) == false)
                 {
                     bPermission = true;
                     MessageBoxForm frmMsgBox = new MessageBoxForm();
@@ -811,7 +812,7 @@ namespace BriveDor
                 EVSDelete objEVSDelete = new EVSDelete(ref listView_Search, true, null);
                 // The final argument is passed as true and the result is taken as "the folder has
                 // content"; the name of this call does not by itself show that it only checks.
-                if (objEVSDelete.DeleteFolder(strDriveLetter + ":\\" + UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
+                if (objEVSDelete.DeleteFolder(DriveRoot(strDriveLetter) + UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
                 {
                     return true;
                 }
@@ -924,9 +925,12 @@ namespace BriveDor
             
         }
 
-        private void FilterLogFiles_SelectedIndexChanged(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void FilterLogFiles_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-
+            // The filter items are the past 1 week, 2 weeks, 1 month and the beginning of time.
+            int[] arrDays = { 7, 14, 31, 90 };
+            m_LogFilterDays = FilterLogFiles.SelectedIndex >= 0 ? arrDays[FilterLogFiles.SelectedIndex] : 7;
+            logViewer.LoadLogs(m_LogFilterDays);
         }
 
         private void cmbbox_PortableDrive_Click_1(object sender, EventArgs e)
