@@ -174,8 +174,8 @@ namespace BriveDor
 
         /// <summary>
         /// Writes EnumBkupSet to BackSetData.txt of the user (UTF-16), each entry after a "\b": a
-        /// drive letter as "C:\", a folder ending in the system's separator, a file as its path.
-        /// Backup enumerates this file.
+        /// drive letter as "C:\", a folder or file as its path (a root such as "/" ends only the
+        /// drive's entry). Backup enumerates this file.
         /// </summary>
         public void SaveBackupSet()
         {
@@ -183,7 +183,7 @@ namespace BriveDor
             Util objUtil = new Util(objGO.sAppPath, objGO.sEXEPath);
             StringBuilder sData = new StringBuilder();
             foreach (string sEntry in EnumBkupSet.Distinct())
-                sData.Append("\b" + (sEntry.Length > 1 && sEntry.EndsWith("\\") ? KeyOf(sEntry) + Path.DirectorySeparatorChar : FolderBrowserModel.FolderOf(sEntry)));
+                sData.Append("\b" + FolderBrowserModel.FolderOf(KeyOf(sEntry)));
             objUtil.WriteFile(objGO.sAppPath + ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\" + objGO.sUsername + "\\", "BackSetData.txt", sData.ToString(), Encoding.Unicode);
         }
 

@@ -97,14 +97,14 @@ namespace BriveDor.Tests
             docs.Expand();
             Space(tree, docs);
 
-            Assert.Equal("\b" + Docs + "/", Text(UserDir, "BackSetData.txt"));
+            Assert.Equal("\b" + Docs, Text(UserDir, "BackSetData.txt"));
             Assert.Equal(Docs + "\\", Get<ListView>(ui, "Sch_LV_bkset").Items[0].Text);
             Assert.True(docs.Children.All(n => ((BaseItem)n.Tag).IsChecked == CheckState.Checked));
             Assert.Equal(CheckState.Indeterminate, ((BaseItem)home.Tag).IsChecked);
 
             // Unticking one child keeps its siblings.
             Space(tree, docs.Children[1]);
-            Assert.Equal("\b" + Path.Combine(Docs, "skip") + "/\b" + Path.Combine(Docs, "a.txt"), Text(UserDir, "BackSetData.txt"));
+            Assert.Equal("\b" + Path.Combine(Docs, "skip") + "\b" + Path.Combine(Docs, "a.txt"), Text(UserDir, "BackSetData.txt"));
 
             Main_UI again = new Main_UI("", new Mutex());
             Call(again, "LoadBackupSet");
@@ -162,7 +162,7 @@ namespace BriveDor.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(sStore + f));
                 File.WriteAllText(sStore + f, "x");
             }
-            util.WriteFile(UserDir, "BackSetData.txt", "\b" + Docs + "/", Encoding.Unicode);
+            util.WriteFile(UserDir, "BackSetData.txt", "\b" + Docs, Encoding.Unicode);
 
             Main_UI.m_OperComplete.IsSyncComplete = false;
             frm_PortableSyncDelete sync = new frm_PortableSyncDelete();
