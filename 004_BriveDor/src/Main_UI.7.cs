@@ -384,6 +384,8 @@ namespace BriveDor
         private void pictBkpstop_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {    
             pictBkpstop.Image = Properties.Resources.ide_ico_stop_nor;
+            if (e.Button == MouseButtons.Left)
+                StopTransfer("backup", "backup_term.txt");
         }
 
         private void pictBkpPauseRes_MouseLeave(object sender, System.EventArgs e)
@@ -433,6 +435,8 @@ namespace BriveDor
         private void pictReststop_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             pictReststop.Image = Properties.Resources.ide_ico_stop_nor;
+            if (e.Button == MouseButtons.Left)
+                StopTransfer("restore", "restore_term.txt");
         }
 
         private void lbl_UserName_MouseUp(object sender, MouseEventArgs e)

@@ -101,6 +101,10 @@ namespace BriveDor
         {
             try
             {
+                if (msg == WM_COPYDATA)
+                {
+                    ReceiveTransferData(lparam);
+                }
                 return CallWindowProc(lpPrevWndProc, hWnd, msg, Wparam, lparam);
             }
             catch (Exception ex)
