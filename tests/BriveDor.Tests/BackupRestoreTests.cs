@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using obrovex;
+using Xunit;
+
+namespace BriveDor.Tests
+{
+    /// <summary>
+    /// The main window's backup and restore, as its buttons run them: the window built as
+    /// Program.Main builds it, the account alice signed in, the portable drive chosen, and the
+    /// engine stand-in beside the program doing the transfer into a storage folder of the test's.
+    /// Dialogs that come up (the summaries) are read and closed.
+    /// </summary>
+    public class BackupRestoreTests : IDisposable
+    {
+        private readonly string INI = ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI");
+        private readonly string SEC = ResourceDictionary.Resources.GetResource("IBACKUPIDRIVE");
+        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly Main_UI form;
+        private readonly Util util;
+        private readonly string common;
+        private string message = "";
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        static BackupRestoreTests()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+        }
+
+        public BackupRestoreTests()
+        {
+            UserDetails user = UserDetails.GetUserDetailsObj();
+            user.bLogedin = false;
+            util = new Util(user.sLogPath, user.sEXEPath);
+            common = user.sLogPath + "IBCOMMON\\";
+            if (Directory.Exists(common))
+                Directory.Delete(common, true);
+            Directory.CreateDirectory(common);
+            util.WriteUserProfile(common, INI, SEC, "RESTORELOC", "0");
+            form = new Main_UI("", new Mutex());
+            form.Show();
+            Application.DoEvents();
+            ComboBox drive = Get<ComboBox>("cmbbox_PortableDrive");
+            drive.Items.Add(Path.Combine(root, "drive"));
+            drive.SelectedIndex = 0;
+            user.sUsername = "alice";
+            user.sPassword = "alice123";
+            user.bLogedin = true;
+            form.LoadUserDetails();
+            // Every dialog is closed as soon as it shows, its text kept.
+            closer.Tick += delegate
+            {
+                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+                {
+                    message += Get<Label>(box, "lblMessageText").Text;
+                    box.DialogResult = DialogResult.Cancel;
+                }
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            form.Dispose();
+            Directory.Delete(root, true);
+        }
+
+        private T Get<T>(string name)
+        {
+            return Get<T>(form, name);
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private void Call(string name, params object[] args)
+        {
+            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        private string Source(string name)
+        {
+            return Path.Combine(root, "src", name);
+        }
+
+        /// <summary>
+        /// Two folders (one nested) and a file, as the backup set holds them, and a row in the
+        /// backup set list; then the backup button's work.
+        /// </summary>
+        private void BackUp()
+        {
+            Directory.CreateDirectory(Source("docs/sub"));
+            Directory.CreateDirectory(Source("photos"));
+            File.WriteAllText(Source("docs/a.txt"), "first file");
+            File.WriteAllBytes(Source("docs/sub/b.bin"), Enumerable.Range(0, 300000).Select(i => (byte)(i * 7)).ToArray());
+            File.WriteAllText(Source("photos/c.jpg"), "not really a picture");
+            File.WriteAllText(Source("notes.txt"), "a single file");
+            util.WriteFile(common + "alice\\", "BackSetData.txt", "\b" + Source("docs") + "\b" + Source("photos") + "\b" + Source("notes.txt"), Encoding.Unicode);
+            Get<ListView>("Sch_LV_bkset").Items.Add("docs");
+            Call("pictBackup_Now");
+        }
+
+        /// <summary>
+        /// The path a backed-up file has in the account's storage, which the search lists.
+        /// </summary>
+        private string Remote(string file)
+        {
+            return "/" + util.GetCompName("alice") + Source(file);
+        }
+
+        private string Storage(string file)
+        {
+            return Path.Combine(root, "drive:", UserDetails.strPortablePath, "alice") + Remote(file);
+        }
+
+        [Fact]
+        public void BackupCopiesTheSetIntoTheStorageAndShowsItsSummary()
+        {
+            BackUp();
+
+            foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin", "photos/c.jpg", "notes.txt" })
+                Assert.Equal(File.ReadAllBytes(Source(file)), File.ReadAllBytes(Storage(file)));
+            Application.DoEvents();
+            Assert.Equal("100%", Get<Label>("lbl_BkpProgPerc").Text);
+            Assert.False(form.bBackupIsRunning);
+            Assert.Matches(@"backed up now\s*:\s*4", message);
+            Assert.NotEmpty(Directory.GetFiles(common + "Session\\Backup"));
+        }
+
+        [Fact]
+        public void RestoreOfSearchedItemsBringsThemBackToTheDestination()
+        {
+            BackUp();
+            string dest = Path.Combine(root, "restored");
+            Directory.CreateDirectory(dest);
+            form.txtbox_RestoreDestination.Text = dest;
+            ListView list = Get<ListViewControl.ListViewControl>("listView_Search").m_ListViewControl;
+            foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin" })
+            {
+                ListViewItem row = list.Items.Add(Remote(file));
+                row.SubItems.Add(new FileInfo(Source(file)).Length.ToString());
+                row.Checked = true;
+            }
+            message = "";
+
+            Call("StartRestore", true);
+
+            foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin" })
+                Assert.Equal(File.ReadAllBytes(Source(file)), File.ReadAllBytes(Path.Combine(dest, Path.GetFileName(file))));
+            Application.DoEvents();
+            Assert.Equal("100%", Get<Label>("lblProgPercRest").Text);
+            Assert.False(form.bRestoreIsRunning);
+            Assert.Contains("Locate", message);
+        }
+    }
+}
