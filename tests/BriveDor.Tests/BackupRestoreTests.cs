@@ -46,8 +46,7 @@ namespace BriveDor.Tests
             form.Show();
             Application.DoEvents();
             ComboBox drive = Get<ComboBox>("cmbbox_PortableDrive");
-            drive.Items.Add(Path.Combine(root, "drive"));
-            drive.SelectedIndex = 0;
+            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
             user.sUsername = "alice";
             user.sPassword = "alice123";
             user.bLogedin = true;
@@ -118,7 +117,7 @@ namespace BriveDor.Tests
 
         private string Storage(string file)
         {
-            return Path.Combine(root, "drive:", UserDetails.strPortablePath, "alice") + Remote(file);
+            return Path.Combine(root, "drive", UserDetails.strPortablePath, "alice") + Remote(file);
         }
 
         [Fact]
