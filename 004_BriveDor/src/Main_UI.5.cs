@@ -54,6 +54,7 @@ namespace BriveDor
             try
             {
                 toolTipBalloon.RemoveAll();
+                ShowTabHeader();
                 // The tab is matched by its control name, trimmed and lower-cased, so renaming a
                 // tab page in the designer silently turns off its branch.
                 switch (tab_MainTabCntrl.SelectedTab.Name.Trim().ToLower())
@@ -432,6 +433,7 @@ namespace BriveDor
                             strSelectedPath = "/" + baseTag.ItemPath.Replace('\\', '/') + "/";
                         else
                             strSelectedPath = "/";
+                        m_SreachPath = strSelectedPath;
 
                         // The search starts at page marker "0", which matches the first entry that
                         // ResetSearchPages puts in the page list.

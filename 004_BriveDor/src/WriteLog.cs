@@ -269,6 +269,7 @@ namespace BriveDor
 
                 Boolean bData = objUtil.ReadUTF8file(m_GlobalOp.sAppPath + m_GlobalOp.sLocalTemp + "\\", m_GlobalOp.sOutputLog, ref Tempdata, 0);
                 Boolean bCreateTimeStamp = objUtil.CreateTimeStampFile(ref sXMLFILENAME);
+                objUtil.CreateXMLTimeStampFile(sXMLFILENAME, ref sXMLFileName);
 
                 objUtil.Write_Trace("Entered in WriteLog");
                 objDBOPer = new obrovex.EVSLDBOPerations(m_MainUI.GetPortablePath() + m_GlobalOp.sUsername + "\\", m_GlobalOp.sEXEPath);

@@ -1,0 +1,245 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using obrovex;
+using TreeView.Controls.Tree;
+using Xunit;
+
+namespace BriveDor.Tests
+{
+    /// <summary>
+    /// The jobs on what is stored (search, versions, delete, quota, size), each started where the
+    /// window starts it: the window built as Program.Main builds it, alice signed in, a drive of
+    /// the test's chosen, and files already stored on it with the drive's index rebuilt from them.
+    /// The engine stand-in beside the program answers versions and quota. Dialogs are answered
+    /// Yes as soon as they show, their text kept.
+    /// </summary>
+    public class RemoteJobsTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly Main_UI form;
+        private readonly string storage, comp;
+        private readonly ListView list;
+        private string message = "";
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        static RemoteJobsTests()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+        }
+
+        public RemoteJobsTests()
+        {
+            UserDetails user = UserDetails.GetUserDetailsObj();
+            user.sUsername = "alice";
+            user.sPassword = "alice123";
+            user.bLogedin = false;
+            form = new Main_UI("", new Mutex());
+            form.Show();
+            ComboBox drive = Get<ComboBox>(form, "cmbbox_PortableDrive");
+            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
+            user.bLogedin = true;
+            storage = Native(form.GetPortablePath() + "alice/");
+            Assert.StartsWith(root, storage);
+            comp = new Util(user.sLogPath, user.sEXEPath).GetCompName("alice");
+            list = Get<ListViewControl.ListViewControl>(form, "listView_Search").m_ListViewControl;
+            closer.Tick += delegate
+            {
+                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+                {
+                    message += Get<Label>(box, "lblMessageText").Text;
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            form.Dispose();
+            Directory.Delete(root, true);
+        }
+
+        private static string Native(string path)
+        {
+            return path.Replace('\\', '/');
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private void Call(string name, params object[] args)
+        {
+            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                                      args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// Stores a file as a backup leaves it and returns its remote path, e.g. "/PC/data/a.txt".
+        /// </summary>
+        private string Store(string name, string text)
+        {
+            string remote = "/" + comp + "/data/" + name;
+            Directory.CreateDirectory(Path.GetDirectoryName(storage + remote));
+            File.WriteAllText(storage + remote, text);
+            return remote;
+        }
+
+        private void Index()
+        {
+            new EVSLDBOPerations(storage, "").DB_RecreateDatabase("alice", storage, storage, Path.Combine(root, "none.txt"));
+        }
+
+        private string IndexText()
+        {
+            return File.ReadAllText(storage + EVSLDBOPerations.LDB_NAME);
+        }
+
+        /// <summary>
+        /// An older version as the engine keeps it, under the computer's folder.
+        /// </summary>
+        private void StoreOlderVersion(string remote, string text)
+        {
+            string dir = storage + "/" + comp + "/.evs/versions" + remote.Substring(comp.Length + 1);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "/1", text);
+        }
+
+        /// <summary>
+        /// A row of the search results, shown as a search shows them.
+        /// </summary>
+        private ListViewItem Row(string remote, bool check)
+        {
+            if (!list.Visible)
+                Call("UpdateSearchWindow");
+            ListViewItem row = list.Items.Add(remote);
+            row.Checked = check;
+            return row;
+        }
+
+        [Fact]
+        public void SearchFromTheBarPagesForwardAndBack()
+        {
+            for (int i = 1; i <= 1003; i++)
+                Store("many/f" + i.ToString("0000") + ".txt", "x");
+            Store("many/other.doc", "y");
+            Index();
+            form.SearchBar.m_RoundTextbox.Text = "*.txt";
+
+            Call("SearchBar_txt_KeyPress", form.SearchBar, new KeyPressEventArgs('\r'));
+            Assert.Equal(1000, list.Items.Count);
+            Assert.Equal(new[] { "1", "1000", "of  many" }, new[] { form.SearchStartCount, form.SearchEndCount, form.SearchTotalCount });
+
+            Call("pictSearchNext_Click", this, EventArgs.Empty);
+            Assert.Equal(new[] { "/" + comp + "/data/many/f1001.txt", "/" + comp + "/data/many/f1002.txt", "/" + comp + "/data/many/f1003.txt" },
+                         list.Items.Cast<ListViewItem>().Select(r => r.Text).ToArray());
+            Assert.Equal(new[] { "1001", "1003", "of   1003" }, new[] { form.SearchStartCount, form.SearchEndCount, form.SearchTotalCount });
+
+            Call("pictSearchPrev_Click", this, EventArgs.Empty);
+            Assert.Equal(1000, list.Items.Count);
+            Assert.Equal(new[] { "1", "1000" }, new[] { form.SearchStartCount, form.SearchEndCount });
+        }
+
+        [Fact]
+        public void VersionHistoryListsTheStoredVersionsNewestFirst()
+        {
+            string remote = Store("docs/v.txt", "version two, longer");
+            StoreOlderVersion(remote, "version one");
+            Index();
+            Row(remote, false).Selected = true;
+
+            Call("mnuSearchVersion_Click", this, EventArgs.Empty);
+
+            ListView versions = Get<ListViewControl.ListViewControl>(form, "listview_VersionHistory").m_ListViewControl;
+            Assert.Equal(new[] { "2 19.00 B", "1 11.00 B" },
+                         versions.Items.Cast<ListViewItem>().Select(r => r.Text + " " + r.SubItems[1].Text).ToArray());
+            Assert.True(Get<Panel>(form, "pnl_VersionHistory").Visible);
+            Assert.Equal("v.txt", Get<Label>(form, "lblVersionFileName").Text);
+        }
+
+        [Fact]
+        public void DeleteInTheRemoteTreeTakesTheFolderOffTheDriveAndTheIndex()
+        {
+            string gone = Store("docs/a.txt", "a");
+            Store("docs/sub/b.txt", "b");
+            string kept = Store("keep.txt", "k");
+            Index();
+            Call("InitializeRemoteTree");
+            TreeViewAdv tree = Get<TreeViewAdv>(form, "_treeView_Remote");
+            TreeNodeAdv pc = tree.Root.Children[0].Children[0];
+            pc.Expand();
+            TreeNodeAdv data = pc.Children[0];
+            data.Expand();
+            TreeNodeAdv docs = data.Children.First(n => n.ToString().EndsWith("docs"));
+            ((BaseItem)docs.Tag).IsChecked = CheckState.Checked;
+            Get<TreeViewControl>(form, "TVControl").ParentCheck(docs);
+
+            Call("pictureBox12_Click", this, EventArgs.Empty);
+
+            Assert.Contains("delete", message);
+            Assert.False(Directory.Exists(storage + "/" + comp + "/data/docs"));
+            Assert.True(File.Exists(storage + kept));
+            Assert.DoesNotContain("/docs/", IndexText());
+            Assert.Contains(kept, IndexText());
+            Assert.Equal(new[] { "keep.txt" }, data.Children.Select(n => ((BaseItem)n.Tag).Name).ToArray());
+            Assert.Contains(Directory.GetFiles(UserDetails.GetUserDetailsObj().sLogPath + "IBCOMMON/Session/Delete"),
+                            log => File.ReadAllText(log).Contains("[" + Path.GetDirectoryName(gone) + "/]"));
+        }
+
+        [Fact]
+        public void DeleteInTheSearchResultsTakesTheCheckedFilesAndCountsThemOff()
+        {
+            string a = Store("a.txt", "a"), b = Store("b.txt", "b");
+            Index();
+            Row(a, true);
+            Row(b, false);
+            form.SearchEndCount = "2";
+            form.SearchTotalCount = "of   2";
+
+            Call("pictureBox15_Click", this, EventArgs.Empty);
+
+            Assert.False(File.Exists(storage + a));
+            Assert.DoesNotContain(a, IndexText());
+            Assert.Equal(new[] { b }, list.Items.Cast<ListViewItem>().Select(r => r.Text).ToArray());
+            Assert.Equal(new[] { "1", "of   1" }, new[] { form.SearchEndCount, form.SearchTotalCount });
+        }
+
+        [Fact]
+        public void AChangeOfDriveAsksOnlyWhenTheOldOneHoldsStoredFiles()
+        {
+            GlobalOperation op = new GlobalOperation();
+            Util util = new Util(op.sLogPath, op.sEXEPath);
+            MethodInfo check = typeof(Main_UI).GetMethod("CheckforfilesinDrive", BindingFlags.Instance | BindingFlags.NonPublic);
+            Directory.CreateDirectory(storage + "empty");
+
+            Assert.False((bool)check.Invoke(form, new object[] { Path.Combine(root, "drive"), op, util }));
+            string remote = Store("a.txt", "a");
+            Assert.True((bool)check.Invoke(form, new object[] { Path.Combine(root, "drive"), op, util }));
+            Assert.True(File.Exists(storage + remote));
+        }
+
+        [Fact]
+        public void QuotaAndSpaceUsedComeFromTheStorage()
+        {
+            string remote = Store("docs/v.txt", "version two, longer");
+            StoreOlderVersion(remote, "version one");
+            Store("docs/n.txt", "notes");
+            Index();
+            // A version list read, like a backup, tells the engine where the storage is.
+            Row(remote, false).Selected = true;
+            Call("mnuSearchVersion_Click", this, EventArgs.Empty);
+
+            Call("CalculateQuota");
+            form.GetPortableQuato();
+
+            Assert.Equal("35.00 B out of 10.00 GB", form.lbl_Quota.Text);
+            Assert.Equal("Space used on your device: 24.00 B", form.lblStorageSpace.Text);
+        }
+    }
+}
