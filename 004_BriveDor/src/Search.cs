@@ -288,6 +288,7 @@ namespace BriveDor
                     }
                     else
                         nCount = arrItems.Length - 3;                                           
+                    listview_Search.m_ListViewControl.BeginUpdate();
                     for (tmp = 0; tmp < nCount; tmp++)
                     {
                         if (arrItems[tmp] != "")
@@ -327,6 +328,7 @@ namespace BriveDor
 
                         }	
                     }
+                    listview_Search.m_ListViewControl.EndUpdate();
 
                     m_ItemCount = listview_Search.m_ListViewControl.Items.Count;
                     // Fewer rows than the 1000 limit marks the last page, except when paging back
