@@ -1081,9 +1081,13 @@ namespace obrovex
             }
         }
 
+        /// <summary>
+        /// Removes a marker and the number that follows it, as a restored version's name carries
+        /// "_IBVER" and its version ("a.txt_IBVER2" gives "a.txt").
+        /// </summary>
         public string RemoveSepcificString(string sText, string sMarker)
         {
-            return string.IsNullOrEmpty(sMarker) ? sText : (sText ?? "").Replace(sMarker, "");
+            return string.IsNullOrEmpty(sMarker) ? sText : Regex.Replace(sText ?? "", Regex.Escape(sMarker) + "[0-9]*", "");
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace BriveDor
                     msbResRun.Show();
                     return;
                 }
-                if (bOtherRestore)
+                if (bOtherRestore || IsVersionChecked)
                 {
                     if (!WriteDataToRestoreFile())
                     {

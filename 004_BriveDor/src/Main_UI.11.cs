@@ -282,6 +282,14 @@ namespace BriveDor
             }
         }
 
+        /// <summary>
+        /// True while the version list is open with versions checked: a restore then takes them.
+        /// </summary>
+        private bool IsVersionChecked
+        {
+            get { return pnl_VersionHistory.Visible && listview_VersionHistory.m_ListViewControl.CheckedItems.Count > 0; }
+        }
+
         private void GetVersionHistory(string strPath)
         {
             m_VersionFileName = strPath;

@@ -761,7 +761,17 @@ namespace BriveDor
 
             try
             {
-                if (listView_Search.m_ListViewControl.CheckedItems.Count > 0)
+                if (IsVersionChecked)
+                {
+                    // The versions checked in the open version list are restored instead: the
+                    // file's path with the engine's version marker and the version's number.
+                    foreach (ListViewItem item in listview_VersionHistory.m_ListViewControl.CheckedItems)
+                    {
+                        sTempItemPath = "\u0008" + m_VersionFileName + "_IBVER" + item.Text + ":" + objUtil.GetProperBytes(item.SubItems[1].Text);
+                        sBuild.Append(sTempItemPath);
+                    }
+                }
+                else if (listView_Search.m_ListViewControl.CheckedItems.Count > 0)
                 {
                     ShowProcessing(true, "Initiating Restore");
 

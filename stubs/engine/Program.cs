@@ -23,6 +23,7 @@ namespace EngineStub
     static class Program
     {
         const string EVS = ".evs";
+        const string IBVER = "_IBVER";
         const int CHUNK = 1 << 20;
 
         static Dictionary<string, string> Options = new Dictionary<string, string>();
@@ -522,21 +523,26 @@ namespace EngineStub
         /// <summary>
         /// Restores the current copies of the --files-from entries, taken relative to the remote
         /// source, into the local destination: with their relative path, or by name alone with
-        /// --no-relative.
+        /// --no-relative. An entry "P_IBVER<n>" asks for version n of P, which is restored as P;
+        /// its lines keep the entry's name, which the client strips of the marker.
         /// </summary>
         static void Restore(string source, string dest, bool relative)
         {
-            var files = new List<(string fname, string target, string stored)>();
-            foreach (string e in ReadList())
+            var files = new List<(string fname, string target, string stored, int version)>();
+            foreach (string entry in ReadList())
             {
+                int m = entry.LastIndexOf(IBVER), n = 0;
+                string e = m > 0 && int.TryParse(entry.Substring(m + IBVER.Length), out n) ? entry.Substring(0, m) : entry;
                 foreach (var f in Expand(e, Locate(source + "/" + e)))
                 {
                     string name = relative ? f.Key : Path.GetFileName(e.TrimEnd('/')) + f.Key.Substring(e.TrimEnd('/').Length);
-                    files.Add((f.Key, Norm(dest + "/" + name), f.Value));
+                    int current = OldVersions(f.Value).Count + 1, version = e == entry ? current : n;
+                    files.Add((f.Key + entry.Substring(e.Length), Norm(dest + "/" + name),
+                               version == current ? f.Value : VersionDir(f.Value) + "/" + version, version));
                 }
             }
             ListTotal = files.Where(f => File.Exists(f.stored)).Sum(f => new FileInfo(f.stored).Length);
-            foreach (var (fname, target, stored) in files)
+            foreach (var (fname, target, stored, version) in files)
             {
                 CheckCancel();
                 try
@@ -544,7 +550,6 @@ namespace EngineStub
                     if (!File.Exists(stored))
                         throw new FileNotFoundException();
                     long size = new FileInfo(stored).Length;
-                    int version = OldVersions(stored).Count + 1;
                     if (SameContent(stored, target))
                     {
                         Progress(fname, size, size, "FILE IN SYNC", version);

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using obrovex;
+using Xunit;
+
+namespace BriveDor.Tests
+{
+    /// <summary>
+    /// Restoring an older version and the speed test, as the window runs them: the window built
+    /// as Program.Main builds it, alice signed in, a drive of the test's chosen, and the engine
+    /// stand-in beside the program. Dialogs are answered Yes as they show, their text kept.
+    /// </summary>
+    public class VersionAndRateTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly Main_UI form;
+        private readonly Util util;
+        private string message = "";
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        static VersionAndRateTests()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+        }
+
+        public VersionAndRateTests()
+        {
+            UserDetails user = UserDetails.GetUserDetailsObj();
+            user.sUsername = "alice";
+            user.sPassword = "alice123";
+            user.bLogedin = false;
+            util = new Util(user.sLogPath, user.sEXEPath);
+            // The restore goes to the destination in the box, without asking for one.
+            util.WriteUserProfile(user.sLogPath + "IBCOMMON\\", ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI"),
+                                  ResourceDictionary.Resources.GetResource("IBACKUPIDRIVE"), "RESTORELOC", "0");
+            form = new Main_UI("", new Mutex());
+            form.Show();
+            ComboBox drive = Get<ComboBox>(form, "cmbbox_PortableDrive");
+            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
+            user.bLogedin = true;
+            closer.Tick += delegate
+            {
+                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+                {
+                    message += Get<Label>(box, "lblMessageText").Text;
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            form.Dispose();
+            if (Directory.Exists(root))
+                Directory.Delete(root, true);
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private void Call(string name, params object[] args)
+        {
+            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        [Fact]
+        public void AnOlderVersionCheckedInTheVersionListRestoresUnderTheFilesName()
+        {
+            // A file stored twice, as the engine keeps it: the current copy and version 1.
+            string comp = util.GetCompName("alice"), remote = "/" + comp + "/data/v.txt";
+            string storage = form.GetPortablePath().Replace('\\', '/') + "alice";
+            Directory.CreateDirectory(storage + "/" + comp + "/.evs/versions/data/v.txt");
+            File.WriteAllText(storage + "/" + comp + "/.evs/versions/data/v.txt/1", "version one");
+            Directory.CreateDirectory(storage + "/" + comp + "/data");
+            File.WriteAllText(storage + remote, "version two, longer");
+            string dest = Path.Combine(root, "restored");
+            Directory.CreateDirectory(dest);
+            form.txtbox_RestoreDestination.Text = dest;
+            Call("UpdateSearchWindow");
+            Get<ListViewControl.ListViewControl>(form, "listView_Search").m_ListViewControl.Items.Add(remote).Selected = true;
+            Call("mnuSearchVersion_Click", this, EventArgs.Empty);
+            ListView versions = Get<ListViewControl.ListViewControl>(form, "listview_VersionHistory").m_ListViewControl;
+            versions.Items.Cast<ListViewItem>().Single(r => r.Text == "1").Checked = true;
+
+            Call("Restore_Search_Click", this, EventArgs.Empty);
+
+            Assert.Equal(new[] { "v.txt" }, Directory.GetFiles(dest).Select(Path.GetFileName).ToArray());
+            Assert.Equal("version one", File.ReadAllText(Path.Combine(dest, "v.txt")));
+            Assert.Equal("version two, longer", File.ReadAllText(storage + remote));
+        }
+    }
+}
