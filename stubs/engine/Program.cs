@@ -1,9 +1,10 @@
 // Stand-in for the external backup engine that EVSLaunch.ExecuteCmd starts (idputil_300.exe in
 // edition 2, ibputil_100.exe in edition 3, idwutil_600.exe for the pre-check): the real engine
 // can't be had. It does the operations the portable editions send it (backup, restore, version
-// info, quota, string-encode) on the folder that stands for the account's storage (the
-// --portable-dest the command names) and writes its output and error files in the forms
-// Backup.BackupOutputParser, EVSError.ParseEVSErrors and the 004 readers parse.
+// info, quota, string-encode; the speed test comes as the online edition sends it) on the folder
+// that stands for the account's storage (the --portable-dest the command names) and writes its
+// output and error files in the forms Backup.BackupOutputParser, EVSError.ParseEVSErrors and the
+// 004 readers parse.
 //
 // Storage: remote paths are the storage's own paths. The account's storage is the folder above
 // --portable-dest (the computer's folder); a remote path inside it is used as it is, any other is
@@ -92,6 +93,8 @@ namespace EngineStub
                     Error("idevs: " + refusal);
                 else if (Options.ContainsKey("--get-quota"))
                     Quota(user, acc);
+                else if (Options.ContainsKey("--trf-uprate") || Options.ContainsKey("--trf-downrate"))
+                    Rate(user, Options.ContainsKey("--trf-uprate"));
                 else if (Options.ContainsKey("--version-info") && Account != "")
                     Versions(Remote(module));
                 else if (Options.ContainsKey("--type") && Account != "" && Positional.Count == 2)
@@ -604,6 +607,45 @@ namespace EngineStub
             long quota;
             long.TryParse(acc[7].Trim(), out quota);
             Output("<item message=\"SUCCESS\" totalquota=\"" + quota + "\" usedquota=\"" + used + "\" files_count=\"" + files + "\"/>");
+        }
+
+        /// <summary>
+        /// The transfer rate test: a block of data is copied from the temp folder into the user's
+        /// storage (upload) or out of it (download), written through to the disk, and the rate of
+        /// the copy given in kB/s. Without a storage noted for the user the temp folder stands for it.
+        /// </summary>
+        static void Rate(string user, bool up)
+        {
+            string note = StorageNote(user), temp = Norm(Opt("--temp")), storage = File.Exists(note) ? File.ReadAllText(note).Trim() : "";
+            string dir = Directory.Exists(storage) ? storage + "/" + EVS + "/tmp" : temp, name = "/rate-" + Guid.NewGuid().ToString("N");
+            string from = up ? temp + name + ".local" : dir + name, to = up ? dir + name : temp + name + ".local";
+            byte[] buf = new byte[CHUNK];
+            new Random().NextBytes(buf);
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (var output = File.Create(from))
+                    for (int i = 0; i < 8; i++)
+                        output.Write(buf, 0, buf.Length);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                using (var input = File.OpenRead(from))
+                using (var output = new FileStream(to, FileMode.Create, FileAccess.Write, FileShare.None, CHUNK, FileOptions.WriteThrough))
+                {
+                    int n;
+                    while ((n = input.Read(buf, 0, buf.Length)) > 0)
+                    {
+                        CheckCancel();
+                        output.Write(buf, 0, n);
+                    }
+                }
+                double rate = 8.0 * CHUNK / 1024 / Math.Max(watch.Elapsed.TotalSeconds, 1e-6);
+                Output("<item trf_rate=\"" + rate.ToString("0.00", CultureInfo.InvariantCulture) + "kB/s\"/>");
+            }
+            finally
+            {
+                File.Delete(from);
+                File.Delete(to);
+            }
         }
 
         #endregion

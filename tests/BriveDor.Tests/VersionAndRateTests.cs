@@ -96,5 +96,18 @@ namespace BriveDor.Tests
             Assert.Equal("version one", File.ReadAllText(Path.Combine(dest, "v.txt")));
             Assert.Equal("version two, longer", File.ReadAllText(storage + remote));
         }
+
+        [Theory]
+        [InlineData("lblBWUpRate", "upload")]
+        [InlineData("lblBWDnRate", "download")]
+        public void TheSpeedTestShowsTheMeasuredRate(string label, string direction)
+        {
+            Login login = Get<Login>(form, "frmLogin");
+
+            typeof(Login).GetMethod("Labels_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                         .Invoke(login, new object[] { Get<Label>(login, label), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+            Assert.Matches(@"^Your current " + direction + @" speed: [0-9]+(\.[0-9]+)?kB/s\n\nIt will take [0-9.]+ hours to " + direction + " 1GB of data$", message);
+        }
     }
 }
