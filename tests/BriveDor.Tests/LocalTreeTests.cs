@@ -28,6 +28,8 @@ namespace BriveDor.Tests
         {
             ResourceDictionary.Resources.LoadResources(2);
             UserDetails.GetUserDetailsObj().sUsername = User;
+            // Signed out, as the tests here expect, whichever tests signed in before them.
+            UserDetails.GetUserDetailsObj().bLogedin = false;
             util = new Util(UserDetails.GetUserDetailsObj().sAppPath, UserDetails.GetUserDetailsObj().sEXEPath);
             UserDir = UserDetails.GetUserDetailsObj().sAppPath + "IBCOMMON\\" + User + "\\";
             Docs = Path.Combine(Home, "Docs" + User);
