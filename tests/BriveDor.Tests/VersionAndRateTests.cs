@@ -102,6 +102,7 @@ namespace BriveDor.Tests
         [InlineData("lblBWDnRate", "download")]
         public void TheSpeedTestShowsTheMeasuredRate(string label, string direction)
         {
+            // The links' own handler; edition 2's sign-in panel keeps them hidden (Login_Load).
             Login login = Get<Login>(form, "frmLogin");
 
             typeof(Login).GetMethod("Labels_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
