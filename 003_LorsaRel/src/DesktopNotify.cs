@@ -860,7 +860,7 @@ namespace LorsaRel
                 {
                     if (File.Exists(LOCALPATH + BRIVEDOR_GUI_EXE_NAME))
                     {
-                        Process.Start(LOCALPATH + BRIVEDOR_GUI_EXE_NAME, "schtab");
+                        Process.Start(objUtil.GetShortPath(LOCALPATH) + BRIVEDOR_GUI_EXE_NAME, "schtab");
                     }
                 }
                 else

@@ -463,7 +463,7 @@ namespace LorsaRel
                 {
                     if (File.Exists(FILEPATHNAME + BRIVEDOR_GUI_EXE_NAME))
                     {
-                        System.Diagnostics.Process.Start(FILEPATHNAME + BRIVEDOR_GUI_EXE_NAME);
+                        System.Diagnostics.Process.Start(objUtil.GetShortPath(FILEPATHNAME) + BRIVEDOR_GUI_EXE_NAME);
                         // The load-complete flag is reset to "0" so the new main UI can report
                         // when it has finished loading.
                         objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_MAINUI_LOADCOMPLETE", "0");
@@ -788,7 +788,7 @@ namespace LorsaRel
                 {
                     if (File.Exists(FILEPATHNAME + BRIVEDOR_GUI_EXE_NAME))
                     {
-                        System.Diagnostics.Process.Start(FILEPATHNAME + BRIVEDOR_GUI_EXE_NAME, "schtab");
+                        System.Diagnostics.Process.Start(objUtil.GetShortPath(FILEPATHNAME) + BRIVEDOR_GUI_EXE_NAME, "schtab");
                     }
                 }
                 else
