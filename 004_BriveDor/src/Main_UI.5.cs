@@ -669,11 +669,11 @@ namespace BriveDor
 		{
 			try
 			{
-				// Converting to screen and back using the same form gives the arrow's own location
-				// again; the popup is then placed so its right edge sits 80 pixels past the
-				// arrow's right edge, 11 pixels below the arrow.
-				Point sender1 = frmLogin.PointToScreen(pic_UsernameDownArrow.Location);
-				sender1 = frmLogin.PointToClient(sender1);
+				// The login form stays a window of its own here (SetParent has no effect off
+				// Windows), so the arrow's place is taken to the screen through this form; the popup
+				// is then placed so its right edge sits 80 pixels past the arrow's right edge, 11
+				// pixels below the arrow.
+				Point sender1 = this.PointToScreen(pic_UsernameDownArrow.Location);
 				frmLogin.Location = new Point((sender1.X + pic_UsernameDownArrow.Width) - frmLogin.Width + 80, sender1.Y + pic_UsernameDownArrow.Height + 11);
 			}
             catch (Exception ex)
