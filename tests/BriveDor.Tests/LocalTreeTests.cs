@@ -28,6 +28,8 @@ namespace BriveDor.Tests
         {
             ResourceDictionary.Resources.LoadResources(2);
             UserDetails.GetUserDetailsObj().sUsername = User;
+            // Signed out, as when these tests run alone: another class may have left its user signed in.
+            UserDetails.GetUserDetailsObj().bLogedin = false;
             util = new Util(UserDetails.GetUserDetailsObj().sAppPath, UserDetails.GetUserDetailsObj().sEXEPath);
             UserDir = UserDetails.GetUserDetailsObj().sAppPath + "IBCOMMON\\" + User + "\\";
             Docs = Path.Combine(Home, "Docs" + User);
