@@ -380,16 +380,6 @@ namespace BriveDor
         #region Schedule and portable drive
 
         /// <summary>
-        /// Shows the next scheduled backup, or that there is nothing to back up.
-        /// </summary>
-        private void timer_SchStatus_Tick(object sender, EventArgs e)
-        {
-            if (!UserDetails.GetUserDetailsObj().bLogedin)
-                return;
-            lbl_NxtSchTime.Text = Sch_LV_bkset.Items.Count == 0 ? "Backup set is empty" : schControl.GetNextScheduleTime(true);
-        }
-
-        /// <summary>
         /// The root of a drive of the portable list: "E" is "E:\"; a mount point ends in "/".
         /// </summary>
         private string DriveRoot(string sDrive)
