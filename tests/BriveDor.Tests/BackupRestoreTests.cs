@@ -159,5 +159,26 @@ namespace BriveDor.Tests
             Assert.False(form.bRestoreIsRunning);
             Assert.Contains("Locate", message);
         }
+
+        [Fact]
+        public void BackupOfImagesLeavesTheirThumbnailsBesideThemInTheStorage()
+        {
+            Directory.CreateDirectory(Source("pics"));
+            using (var image = new System.Drawing.Bitmap(400, 300))
+            {
+                image.Save(Source("pics/one.png"), System.Drawing.Imaging.ImageFormat.Png);
+                image.Save(Source("pics/two.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            File.WriteAllText(Source("pics/three.txt"), "not a picture");
+            util.WriteFile(common + "alice\\", "BackSetData.txt", "\b" + Source("pics"), Encoding.Unicode);
+            Get<ListView>("Sch_LV_bkset").Items.Add("pics");
+
+            Call("pictBackup_Now");
+
+            foreach (string name in new[] { "pics/one.png", "pics/two.jpg" })
+                foreach (string size in new[] { "_THINT", "_THSML", "_THTIN" })
+                    Assert.True(File.Exists(Storage(name) + size), name + size);
+            Assert.Equal(new[] { Storage("pics/three.txt") }, Directory.GetFiles(Path.GetDirectoryName(Storage("pics/three.txt")), "three.txt*"));
+        }
     }
 }
