@@ -50,6 +50,9 @@ namespace BriveDor.Tests
             user.sUsername = "alice";
             user.sPassword = "alice123";
             user.bLogedin = true;
+            // What the login form's sign-in leaves for the jobs that read the stored credentials.
+            util.WriteFile(common + "alice\\", "alice.txt", util.EncryptPwd("alice123"), Encoding.Unicode);
+            util.WriteFile(common + "alice\\", "ibwtemptxt", util.EncryptPwd("DEFAULTACCOUNT"), Encoding.Unicode);
             form.LoadUserDetails();
             // Every dialog is closed as soon as it shows, its text kept.
             closer.Tick += delegate
