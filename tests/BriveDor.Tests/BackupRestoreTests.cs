@@ -16,76 +16,14 @@ namespace BriveDor.Tests
     /// engine stand-in beside the program doing the transfer into a storage folder of the test's.
     /// Dialogs that come up (the summaries) are read and closed.
     /// </summary>
-    public class BackupRestoreTests : IDisposable
+    public class BackupRestoreTests : SignedInWindow
     {
-        private readonly string INI = ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI");
-        private readonly string SEC = ResourceDictionary.Resources.GetResource("IBACKUPIDRIVE");
-        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly Main_UI form;
-        private readonly Util util;
-        private readonly string common;
-        private string message = "";
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-
-        static BackupRestoreTests()
+        public BackupRestoreTests() : base(DialogResult.Cancel)
         {
-            ResourceDictionary.Resources.LoadResources(2);
-        }
-
-        public BackupRestoreTests()
-        {
-            UserDetails user = UserDetails.GetUserDetailsObj();
-            user.bLogedin = false;
-            util = new Util(user.sLogPath, user.sEXEPath);
-            common = user.sLogPath + "IBCOMMON\\";
-            if (Directory.Exists(common))
-                Directory.Delete(common, true);
-            Directory.CreateDirectory(common);
-            util.WriteUserProfile(common, INI, SEC, "RESTORELOC", "0");
-            form = new Main_UI("", new Mutex());
-            form.Show();
-            Application.DoEvents();
-            ComboBox drive = Get<ComboBox>("cmbbox_PortableDrive");
-            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
-            user.sUsername = "alice";
-            user.sPassword = "alice123";
-            user.bLogedin = true;
             // What the login form's sign-in leaves for the jobs that read the stored credentials.
             util.WriteFile(common + "alice\\", "alice.txt", util.EncryptPwd("alice123"), Encoding.Unicode);
             util.WriteFile(common + "alice\\", "ibwtemptxt", util.EncryptPwd("DEFAULTACCOUNT"), Encoding.Unicode);
             form.LoadUserDetails();
-            // Every dialog is closed as soon as it shows, its text kept.
-            closer.Tick += delegate
-            {
-                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
-                {
-                    message += Get<Label>(box, "lblMessageText").Text;
-                    box.DialogResult = DialogResult.Cancel;
-                }
-            };
-            closer.Start();
-        }
-
-        public void Dispose()
-        {
-            closer.Dispose();
-            form.Dispose();
-            Directory.Delete(root, true);
-        }
-
-        private T Get<T>(string name)
-        {
-            return Get<T>(form, name);
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private void Call(string name, params object[] args)
-        {
-            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
 
         private string Source(string name)
@@ -106,7 +44,7 @@ namespace BriveDor.Tests
             File.WriteAllText(Source("photos/c.jpg"), "not really a picture");
             File.WriteAllText(Source("notes.txt"), "a single file");
             util.WriteFile(common + "alice\\", "BackSetData.txt", "\b" + Source("docs") + "\b" + Source("photos") + "\b" + Source("notes.txt"), Encoding.Unicode);
-            Get<ListView>("Sch_LV_bkset").Items.Add("docs");
+            Get<ListView>(form, "Sch_LV_bkset").Items.Add("docs");
             Call("pictBackup_Now");
         }
 
@@ -131,7 +69,7 @@ namespace BriveDor.Tests
             foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin", "photos/c.jpg", "notes.txt" })
                 Assert.Equal(File.ReadAllBytes(Source(file)), File.ReadAllBytes(Storage(file)));
             Application.DoEvents();
-            Assert.Equal("100%", Get<Label>("lbl_BkpProgPerc").Text);
+            Assert.Equal("100%", Get<Label>(form, "lbl_BkpProgPerc").Text);
             Assert.False(form.bBackupIsRunning);
             Assert.Matches(@"backed up now\s*:\s*4", message);
             Assert.NotEmpty(Directory.GetFiles(common + "Session\\Backup"));
@@ -144,7 +82,7 @@ namespace BriveDor.Tests
             string dest = Path.Combine(root, "restored");
             Directory.CreateDirectory(dest);
             form.txtbox_RestoreDestination.Text = dest;
-            ListView list = Get<ListViewControl.ListViewControl>("listView_Search").m_ListViewControl;
+            ListView list = Get<ListViewControl.ListViewControl>(form, "listView_Search").m_ListViewControl;
             foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin" })
             {
                 ListViewItem row = list.Items.Add(Remote(file));
@@ -158,7 +96,7 @@ namespace BriveDor.Tests
             foreach (string file in new[] { "docs/a.txt", "docs/sub/b.bin" })
                 Assert.Equal(File.ReadAllBytes(Source(file)), File.ReadAllBytes(Path.Combine(dest, Path.GetFileName(file))));
             Application.DoEvents();
-            Assert.Equal("100%", Get<Label>("lblProgPercRest").Text);
+            Assert.Equal("100%", Get<Label>(form, "lblProgPercRest").Text);
             Assert.False(form.bRestoreIsRunning);
             Assert.Contains("Locate", message);
         }
@@ -174,7 +112,7 @@ namespace BriveDor.Tests
             }
             File.WriteAllText(Source("pics/three.txt"), "not a picture");
             util.WriteFile(common + "alice\\", "BackSetData.txt", "\b" + Source("pics"), Encoding.Unicode);
-            Get<ListView>("Sch_LV_bkset").Items.Add("pics");
+            Get<ListView>(form, "Sch_LV_bkset").Items.Add("pics");
 
             Call("pictBackup_Now");
 

@@ -17,67 +17,22 @@ namespace BriveDor.Tests
     /// The engine stand-in beside the program answers versions and quota. Dialogs are answered
     /// Yes as soon as they show, their text kept.
     /// </summary>
-    public class RemoteJobsTests : IDisposable
+    public class RemoteJobsTests : SignedInWindow
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly Main_UI form;
         private readonly string storage, comp;
         private readonly ListView list;
-        private string message = "";
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
 
-        static RemoteJobsTests()
+        public RemoteJobsTests() : base(DialogResult.Yes)
         {
-            ResourceDictionary.Resources.LoadResources(2);
-        }
-
-        public RemoteJobsTests()
-        {
-            UserDetails user = UserDetails.GetUserDetailsObj();
-            user.sUsername = "alice";
-            user.sPassword = "alice123";
-            user.bLogedin = false;
-            form = new Main_UI("", new Mutex());
-            form.Show();
-            ComboBox drive = Get<ComboBox>(form, "cmbbox_PortableDrive");
-            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
-            user.bLogedin = true;
             storage = Native(form.GetPortablePath() + "alice/");
             Assert.StartsWith(root, storage);
-            comp = new Util(user.sLogPath, user.sEXEPath).GetCompName("alice");
+            comp = util.GetCompName("alice");
             list = Get<ListViewControl.ListViewControl>(form, "listView_Search").m_ListViewControl;
-            closer.Tick += delegate
-            {
-                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
-                {
-                    message += Get<Label>(box, "lblMessageText").Text;
-                    box.DialogResult = DialogResult.Yes;
-                }
-            };
-            closer.Start();
-        }
-
-        public void Dispose()
-        {
-            closer.Dispose();
-            form.Dispose();
-            Directory.Delete(root, true);
         }
 
         private static string Native(string path)
         {
             return path.Replace('\\', '/');
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private void Call(string name, params object[] args)
-        {
-            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
-                                      args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
         }
 
         /// <summary>
@@ -214,7 +169,6 @@ namespace BriveDor.Tests
         public void AChangeOfDriveAsksOnlyWhenTheOldOneHoldsStoredFiles()
         {
             GlobalOperation op = new GlobalOperation();
-            Util util = new Util(op.sLogPath, op.sEXEPath);
             MethodInfo check = typeof(Main_UI).GetMethod("CheckforfilesinDrive", BindingFlags.Instance | BindingFlags.NonPublic);
             Directory.CreateDirectory(storage + "empty");
 

@@ -14,61 +14,10 @@ namespace BriveDor.Tests
     /// as Program.Main builds it, alice signed in, a drive of the test's chosen, and the engine
     /// stand-in beside the program. Dialogs are answered Yes as they show, their text kept.
     /// </summary>
-    public class VersionAndRateTests : IDisposable
+    public class VersionAndRateTests : SignedInWindow
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly Main_UI form;
-        private readonly Util util;
-        private string message = "";
-        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-
-        static VersionAndRateTests()
+        public VersionAndRateTests() : base(DialogResult.Yes)
         {
-            ResourceDictionary.Resources.LoadResources(2);
-        }
-
-        public VersionAndRateTests()
-        {
-            UserDetails user = UserDetails.GetUserDetailsObj();
-            user.sUsername = "alice";
-            user.sPassword = "alice123";
-            user.bLogedin = false;
-            util = new Util(user.sLogPath, user.sEXEPath);
-            // The restore goes to the destination in the box, without asking for one.
-            util.WriteUserProfile(user.sLogPath + "IBCOMMON\\", ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI"),
-                                  ResourceDictionary.Resources.GetResource("IBACKUPIDRIVE"), "RESTORELOC", "0");
-            form = new Main_UI("", new Mutex());
-            form.Show();
-            ComboBox drive = Get<ComboBox>(form, "cmbbox_PortableDrive");
-            drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
-            user.bLogedin = true;
-            closer.Tick += delegate
-            {
-                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
-                {
-                    message += Get<Label>(box, "lblMessageText").Text;
-                    box.DialogResult = DialogResult.Yes;
-                }
-            };
-            closer.Start();
-        }
-
-        public void Dispose()
-        {
-            closer.Dispose();
-            form.Dispose();
-            if (Directory.Exists(root))
-                Directory.Delete(root, true);
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private void Call(string name, params object[] args)
-        {
-            typeof(Main_UI).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
         }
 
         [Fact]
