@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -109,6 +110,27 @@ namespace obrovex
             }
         }
 
+        /// <summary>
+        /// Moves the record of a file, or every record under a folder (a path ending in "/"),
+        /// from the old path to the new one, as read from the index: "D" or "F" for the old
+        /// path and "I" for each new one.
+        /// </summary>
+        public void DB_RenameRecordDB(string sOldPath, string sNewPath)
+        {
+            bool bFolder = sOldPath.EndsWith("/");
+            List<string[]> moved;
+            lock (m_FileLock)
+            {
+                moved = Load(m_DBRoot + LDB_NAME).Values.Where(f => bFolder ? f[1].StartsWith(sOldPath, StringComparison.Ordinal) : f[1] == sOldPath).ToList();
+            }
+            AddRecord(bFolder ? "F" : "D", sOldPath, "0", "0", "", "", "0");
+            foreach (string[] f in moved)
+            {
+                f[1] = sNewPath + f[1].Substring(sOldPath.Length);
+                AddRecord(f);
+            }
+        }
+
         private void AddRecord(params string[] fields)
         {
             lock (m_FileLock)
@@ -187,7 +209,8 @@ namespace obrovex
 
         /// <summary>
         /// Builds the index again from the files in the storage folder: every file below it, but
-        /// the index files at its top and the engine's own ".evs" folders. The caller writes "1"
+        /// the index files at its top and the engine's own ".evs" folders, each with its version
+        /// (older versions kept in its computer's ".evs/versions" folder, plus one). The caller writes "1"
         /// into the terminate file before the run; the rebuild stops, leaving the index as it
         /// was, once the file holds anything else.
         /// </summary>
@@ -195,6 +218,7 @@ namespace obrovex
         {
             SortedDictionary<string, string[]> records = new SortedDictionary<string, string[]>(StringComparer.Ordinal);
             string sRoot = AddSep(sSrcDir);
+            string sSession = DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
             Stack<string> folders = new Stack<string>(Directory.GetDirectories(sRoot));
             while (folders.Count > 0)
             {
@@ -210,9 +234,12 @@ namespace obrovex
                 foreach (string sFile in Directory.GetFiles(sFolder))
                 {
                     FileInfo file = new FileInfo(sFile);
-                    string sKey = "/" + sFile.Substring(sRoot.Length).Replace('\\', '/');
-                    records[sKey] = new string[] { "I", sKey, file.Length.ToString(), "1",
-                        file.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"), "", "0" };
+                    string sKey = "/" + sFile.Substring(sRoot.Length).Replace('\\', '/').TrimStart('/');
+                    int nSep = sKey.IndexOf('/', 1);
+                    string sVersions = sRoot + sKey.Substring(1, nSep) + ".evs/versions" + sKey.Substring(nSep);
+                    int nVersion = Directory.Exists(sVersions) ? Directory.GetFiles(sVersions).Length + 1 : 1;
+                    records[sKey] = new string[] { "I", sKey, file.Length.ToString(), nVersion.ToString(),
+                        file.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), sSession, "0" };
                 }
             }
             lock (m_FileLock)
@@ -285,7 +312,8 @@ namespace obrovex
 
         /// <summary>
         /// Answers "list" (the files and folders directly in sRemoteDir), "search" (files below
-        /// sRemoteDir whose name matches the wildcard pattern, paged by the search limit and row id)
+        /// sRemoteDir whose name matches the wildcard pattern, or contains a text without "*" or "?",
+        /// paged by the search limit and row id)
         /// and "getsize" (size and count of the files below sRemoteDir) from the index of
         /// sPortablePath, writing the engine's item lines to sOutFile. Returns 1 on success.
         /// </summary>
@@ -305,7 +333,12 @@ namespace obrovex
                     sDir = "/";
                 }
                 var below = records.Values.Where(f => f[1].StartsWith(sDir, StringComparison.Ordinal));
-                Regex pattern = new Regex("^" + Regex.Escape(sPattern == "" ? "*" : sPattern).Replace(@"\*", ".*").Replace(@"\?", ".") + "$",
+                string sMatch = sPattern == "" ? "*" : sPattern;
+                if (sOperation == "search" && sMatch.IndexOfAny(new[] { '*', '?' }) < 0)
+                {
+                    sMatch = "*" + sMatch + "*";
+                }
+                Regex pattern = new Regex("^" + Regex.Escape(sMatch).Replace(@"\*", ".*").Replace(@"\?", ".") + "$",
                                           searchType.setcase ? RegexOptions.None : RegexOptions.IgnoreCase);
                 StringBuilder sOut = new StringBuilder();
 

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using obrovex;
 using TreeView.Controls.Tree;
@@ -6,10 +9,10 @@ using TreeView.Controls.Tree;
 namespace BriveDor
 {
     /// <summary>
-    /// Renames the file or folder selected in the remote tree through the engine ("rename": the
-    /// old and new paths go in its files-from list), then reads the folder that holds it again.
-    /// For the editions that back up to a drive EVSOperations answers a rename itself, with
-    /// nothing done, so the tree keeps the old name.
+    /// Renames the file or folder selected in the remote tree, then reads the folder that holds
+    /// it again. The editions that back up to a drive (2 and 3) rename it on the drive
+    /// themselves and move its records in the drive's index; the online edition sends it to the
+    /// engine ("rename": the old and new paths go in its files-from list).
     /// </summary>
     class EVSRename
     {
@@ -54,20 +57,24 @@ namespace BriveDor
                 // "/a/b.txt" renamed to "c.txt" becomes "/a/c.txt".
                 objRenameDetail.sOldName = "/" + ((BaseItem)node.Tag).ItemPath.Replace('\\', '/').Trim('/');
                 objRenameDetail.sNewName = objRenameDetail.sOldName.Substring(0, objRenameDetail.sOldName.LastIndexOf('/') + 1) + m_NewName;
-                obj.OpType = "rename";
-                obj.sArgsFile = "Rename_Args.txt";
-                obj.sOutputLog = "OutputFile_Rename.txt";
-                obj.sErrorLog = "ErrorFile_Rename.txt";
-                obj.sFilesFrom = "RenameFile.txt";
-                obj.sTerminateFile = "rename_term.txt";
+                bool bRenamed;
                 if (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3)
                 {
-                    obj.nPortable = UserDetails.IDRIVEAPPLICATION;
-                    obj.sPortablePath = m_UIForm.GetPortablePath() + obj.sUsername + "\\";
+                    bRenamed = RenameOnDrive(m_UIForm.GetPortablePath() + obj.sUsername, objRenameDetail, obj, objUtil);
                 }
-                m_UIForm.WriteTerminateFile(obj.sTerminateFile, "0");
+                else
+                {
+                    obj.OpType = "rename";
+                    obj.sArgsFile = "Rename_Args.txt";
+                    obj.sOutputLog = "OutputFile_Rename.txt";
+                    obj.sErrorLog = "ErrorFile_Rename.txt";
+                    obj.sFilesFrom = "RenameFile.txt";
+                    obj.sTerminateFile = "rename_term.txt";
+                    m_UIForm.WriteTerminateFile(obj.sTerminateFile, "0");
+                    bRenamed = objExecuteThread.ThreadInterface(obj, obj_SearchMethods, objRenameDetail, ref sVerificationCheck, false);
+                }
 
-                if (objExecuteThread.ThreadInterface(obj, obj_SearchMethods, objRenameDetail, ref sVerificationCheck, false) && sVerificationCheck == "")
+                if (bRenamed && sVerificationCheck == "")
                 {
                     treeView.SelectedNode = node.Parent;
                     m_UIForm.RefreshTree(treeView);
@@ -105,6 +112,54 @@ namespace BriveDor
                 m_UIForm.ShowProcessing(false, "Renaming");
                 Main_UI.m_OperComplete.IsRenameComplete = true;
             }
+        }
+
+        /// <summary>
+        /// Renames the stored file, with an image's thumbnails beside it, or folder below the
+        /// user's folder of the drive, and moves their records in the drive's index to the new
+        /// path. A name already taken is refused with the reason in sVerificationCheck.
+        /// </summary>
+        private bool RenameOnDrive(string sUserPath, GlobalType.RenameDetail objRenameDetail, GlobalOperation obj, Util objUtil)
+        {
+            string sOld = sUserPath + objRenameDetail.sOldName.Replace('/', '\\');
+            string sNew = sUserPath + objRenameDetail.sNewName.Replace('/', '\\');
+            string sEnd = Directory.Exists(sOld) ? "/" : "";
+            List<string> lstMoved = new List<string> { "" };
+            try
+            {
+                if (File.Exists(sNew) || Directory.Exists(sNew))
+                    throw new IOException("new path already exists");
+                if (sEnd == "/")
+                {
+                    Directory.Move(sOld, sNew);
+                }
+                else
+                {
+                    File.Move(sOld, sNew);
+                    foreach (string sThumb in new[] { "_THINT", "_THSML", "_THTIN", "_THVID" }.Where(t => File.Exists(sOld + t)))
+                    {
+                        File.Move(sOld + sThumb, sNew + sThumb);
+                        lstMoved.Add(sThumb);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                sVerificationCheck = ex.Message;
+                return false;
+            }
+            EVSLDBOPerations objDBOPer = new EVSLDBOPerations(sUserPath + "\\", obj.sEXEPath);
+            string sDBFileName = "";
+            objUtil.CreateTimeStampFile(ref sDBFileName);
+            objDBOPer.DB_InitializePortableDB(sUserPath + "\\", obj.sUsername, 0, sDBFileName.Replace(" ", "_") + ".ibt");
+            foreach (string sMoved in lstMoved)
+            {
+                objDBOPer.DB_RenameRecordDB(objRenameDetail.sOldName + sMoved + sEnd, objRenameDetail.sNewName + sMoved + sEnd);
+            }
+            objDBOPer.DB_Commit();
+            objDBOPer.DB_UnInitializeLocalDB();
+            objDBOPer.DB_PortabledbMerge(obj.sUsername);
+            return true;
         }
 
         public void Write_Trace(string str)

@@ -13,7 +13,8 @@ namespace BriveDor.Tests
     /// <summary>
     /// The jobs on what is stored (search, versions, delete, quota, size), each started where the
     /// window starts it: the window built as Program.Main builds it, alice signed in, a drive of
-    /// the test's chosen, and files already stored on it with the drive's index rebuilt from them.
+    /// the test's chosen, and files already stored on it with the drive's index rebuilt from them
+    /// by the window's Re-index.
     /// The engine stand-in beside the program answers versions and quota. Dialogs are answered
     /// Yes as soon as they show, their text kept.
     /// </summary>
@@ -46,9 +47,12 @@ namespace BriveDor.Tests
             return remote;
         }
 
+        /// <summary>
+        /// The drive's index rebuilt from what is stored, by the remote menu's Re-index.
+        /// </summary>
         private void Index()
         {
-            new EVSLDBOPerations(storage, "").DB_RecreateDatabase("alice", storage, storage, Path.Combine(root, "none.txt"));
+            Call("mnu_Reindex_Click", this, EventArgs.Empty);
         }
 
         private string IndexText()
@@ -84,7 +88,15 @@ namespace BriveDor.Tests
             for (int i = 1; i <= 1003; i++)
                 Store("many/f" + i.ToString("0000") + ".txt", "x");
             Store("many/other.doc", "y");
+            Store("report_alpha.pdf", "r");
+            Store("notes_report.md", "n");
             Index();
+            // A text without wildcards finds the names that contain it.
+            form.SearchBar.m_RoundTextbox.Text = "report";
+            Call("SearchBar_txt_KeyPress", form.SearchBar, new KeyPressEventArgs('\r'));
+            Assert.Equal(new[] { "/" + comp + "/data/notes_report.md", "/" + comp + "/data/report_alpha.pdf" },
+                         list.Items.Cast<ListViewItem>().Select(r => r.Text).OrderBy(t => t).ToArray());
+
             form.SearchBar.m_RoundTextbox.Text = "*.txt";
 
             Call("SearchBar_txt_KeyPress", form.SearchBar, new KeyPressEventArgs('\r'));
@@ -107,6 +119,7 @@ namespace BriveDor.Tests
             string remote = Store("docs/v.txt", "version two, longer");
             StoreOlderVersion(remote, "version one");
             Index();
+            Assert.Contains(remote + "\t19\t2\t", IndexText());
             Row(remote, false).Selected = true;
 
             Call("mnuSearchVersion_Click", this, EventArgs.Empty);
@@ -145,6 +158,47 @@ namespace BriveDor.Tests
             Assert.Equal(new[] { "keep.txt" }, data.Children.Select(n => ((BaseItem)n.Tag).Name).ToArray());
             Assert.Contains(Directory.GetFiles(UserDetails.GetUserDetailsObj().sLogPath + "IBCOMMON/Session/Delete"),
                             log => File.ReadAllText(log).Contains("[" + Path.GetDirectoryName(gone) + "/]"));
+        }
+
+        [Fact]
+        public void RenameInTheRemoteTreeMovesTheItemOnTheDriveAndInTheIndex()
+        {
+            string old = Store("docs/a.txt", "a");
+            Store("docs/sub/b.txt", "b");
+            string kept = Store("keep.txt", "k");
+            Index();
+            Call("InitializeRemoteTree");
+            TreeViewAdv tree = Get<TreeViewAdv>(form, "_treeView_Remote");
+            TreeNodeAdv pc = tree.Root.Children[0].Children[0];
+            pc.Expand();
+            TreeNodeAdv data = pc.Children[0];
+            data.Expand();
+            Action<string, string> rename = (name, to) =>
+            {
+                TreeNodeAdv parent = name.Contains("/") ? data.Children.First(n => n.ToString().EndsWith("docs")) : data;
+                parent.Expand();
+                tree.SelectedNode = parent.Children.First(n => n.ToString().EndsWith(name.Split('/').Last()));
+                Get<ToolStripTextBox>(form, "mnu_RenameTextbox").Text = to;
+                Call("mnu_RenameTextbox_KeyPress", this, new KeyPressEventArgs('\r'));
+            };
+
+            rename("docs/a.txt", "c.txt");
+            Assert.False(File.Exists(storage + old));
+            Assert.Equal("a", File.ReadAllText(storage + "/" + comp + "/data/docs/c.txt"));
+            Assert.DoesNotContain(old, IndexText());
+            Assert.Contains("/" + comp + "/data/docs/c.txt\t1\t", IndexText());
+
+            rename("docs", "papers");
+            Assert.Equal("b", File.ReadAllText(storage + "/" + comp + "/data/papers/sub/b.txt"));
+            Assert.DoesNotContain("/docs/", IndexText());
+            Assert.Contains("/" + comp + "/data/papers/sub/b.txt\t", IndexText());
+            Assert.Equal(new[] { "keep.txt", "papers" }, data.Children.Select(n => ((BaseItem)n.Tag).Name).OrderBy(n => n).ToArray());
+
+            // A name already taken is refused with the reason.
+            rename("keep.txt", "papers");
+            Assert.Contains("Unable to rename '" + kept + "'. Reason: new path already exists", message);
+            Assert.True(File.Exists(storage + kept));
+            Assert.Contains(kept, IndexText());
         }
 
         [Fact]
