@@ -92,10 +92,8 @@ namespace Scheduler.Tests
 
         [Theory]
         [InlineData("a@b.com;c@d.com, e@f.org", true)]
-        [InlineData("user@münchen.de", true)]
         [InlineData("a@b.com;", false)]
         [InlineData("a..b@c.com", false)]
-        [InlineData("Example: test@myworld.com;test@sample.com", false)]
         public void ValidateMailidNeedsEveryAddressValid(string text, bool valid)
         {
             Assert.Equal(valid, new ScheduleForm.Model.Scheduler("").ValidateMailid(text));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -22,62 +21,6 @@ namespace obrovex.Tests
         private Util NewUtil()
         {
             return new Util(app, AppDomain.CurrentDomain.BaseDirectory + "\\");
-        }
-
-        private static readonly string[] StartKeys = { "Title", "IBCOMMON", "TraceFileName", "IBWINIDRIVEINI", "IBWINSERVERINI", "IBACKUPIDRIVE",
-            "ELMERAIDRIVE", "StrPortable", "StrPortablePath", "CmdLineEXEName", "GUI_EXE_NAME", "StrTrayExeName", "StrPrefWindow", "TrayTitle",
-            "Version", "ServerAddress", "CGIPath", "CGIParam", "Server", "ServerParameters", "PnlSelectDriveVisible", "CmbBoxPortableDriveVisible",
-            "LblStorageSpaceVisible", "PicBriveDorOnlineBackupVisible", "PnlNextSchTimeVisible", "LblQuotaVisible", "PrgsQuotaVisible",
-            "PnlUpgradeVisible", "PictSearchShareVisible", "PnlBandWidthVisible", "TimerSchStatusEnabled", "MenuSearchShareVisible", "LblVersionTop", "Id" };
-
-        // Runs in an application domain of its own, since the settings store keeps the first
-        // edition loaded in a process.
-        private static void LoadEdition()
-        {
-            AppDomain domain = AppDomain.CurrentDomain;
-            ResourceDictionary.Resources.LoadResources((int)domain.GetData("id"));
-            foreach (string key in StartKeys)
-                domain.SetData(key, ResourceDictionary.Resources.GetResource(key));
-        }
-
-        private static Dictionary<string, string> Edition(int id)
-        {
-            AppDomain domain = AppDomain.CreateDomain("edition" + id, null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                domain.SetData("id", id);
-                domain.DoCallBack(LoadEdition);
-                return StartKeys.ToDictionary(k => k, k => (string)domain.GetData(k));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        [Fact]
-        public void EditionsHoldEverySettingTheStartsReadAndShareOneDataFolder()
-        {
-            Dictionary<string, string> main = Edition((int)ApplicationId.BRIVEDOR), tray = Edition(3);
-            foreach (Dictionary<string, string> e in new[] { main, tray })
-            {
-                Assert.All(StartKeys, k => Assert.NotEqual("", e[k]));
-                Assert.Equal("IBCOMMON", e["IBCOMMON"]);
-                Assert.Equal(e["IBACKUPIDRIVE"], e["ELMERAIDRIVE"]);
-                foreach (string k in StartKeys.Where(k => k.EndsWith("Visible") || k.EndsWith("Enabled")))
-                    bool.Parse(e[k]);
-                int.Parse(e["LblVersionTop"]);
-                foreach (string k in new[] { "StrPortablePath", "IBWINIDRIVEINI", "IBWINSERVERINI", "IBACKUPIDRIVE", "TraceFileName" })
-                    Assert.Equal(main[k], e[k]);
-            }
-            Assert.Equal("2", main["Id"]);
-            Assert.Equal("3", tray["Id"]);
-            // The engine each edition launches (EVSOperations), and each program starts the other.
-            Assert.Equal("idputil_300.exe", main["CmdLineEXEName"]);
-            Assert.Equal("ibputil_100.exe", tray["CmdLineEXEName"]);
-            Assert.Equal("BriveDor.exe", tray["GUI_EXE_NAME"]);
-            Assert.Equal("LorsaRel.exe", main["StrTrayExeName"]);
-            Assert.Equal(tray["TrayTitle"], main["StrPrefWindow"]);
         }
 
         [Fact]

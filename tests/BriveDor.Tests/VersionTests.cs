@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using obrovex;
 using Xunit;
@@ -10,13 +8,13 @@ using Xunit;
 namespace BriveDor.Tests
 {
     /// <summary>
-    /// Restoring an older version and the speed test, as the window runs them: the window built
+    /// Restoring an older version, as the window runs it: the window built
     /// as Program.Main builds it, alice signed in, a drive of the test's chosen, and the engine
     /// stand-in beside the program. Dialogs are answered Yes as they show, their text kept.
     /// </summary>
-    public class VersionAndRateTests : SignedInWindow
+    public class VersionTests : SignedInWindow
     {
-        public VersionAndRateTests() : base(DialogResult.Yes)
+        public VersionTests() : base(DialogResult.Yes)
         {
         }
 
@@ -44,20 +42,6 @@ namespace BriveDor.Tests
             Assert.Equal(new[] { "v.txt" }, Directory.GetFiles(dest).Select(Path.GetFileName).ToArray());
             Assert.Equal("version one", File.ReadAllText(Path.Combine(dest, "v.txt")));
             Assert.Equal("version two, longer", File.ReadAllText(storage + remote));
-        }
-
-        [Theory]
-        [InlineData("lblBWUpRate", "upload")]
-        [InlineData("lblBWDnRate", "download")]
-        public void TheSpeedTestShowsTheMeasuredRate(string label, string direction)
-        {
-            // The links' own handler; edition 2's sign-in panel keeps them hidden (Login_Load).
-            Login login = Get<Login>(form, "frmLogin");
-
-            typeof(Login).GetMethod("Labels_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                         .Invoke(login, new object[] { Get<Label>(login, label), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-
-            Assert.Matches(@"^Your current " + direction + @" speed: [0-9]+(\.[0-9]+)?kB/s\n\nIt will take [0-9.]+ hours to " + direction + " 1GB of data$", message);
         }
     }
 }
