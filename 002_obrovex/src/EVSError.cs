@@ -310,8 +310,8 @@ namespace obrovex
         #region Public Methods
         /// <summary>
         /// The order of the checks below decides the outcome, because the first class that matches
-        /// returns. Abort-type conditions set OPER_ABORT and fill sExitError. Returning true means
-        /// the caller should retry, or that there is nothing to act on.
+        /// returns. Abort-type conditions set OPER_ABORT and fill sExitError. Returning false means
+        /// the caller should retry; true means there is nothing to retry.
         /// </summary>
         public bool ParseEVSErrors(EVSGlobals objGlobal, string sErrFilepath, string sErrFile, ref string sExitError, string strUsername, string sOpType, string sSessionFile)
         {
@@ -506,6 +506,7 @@ namespace obrovex
                 }
                 else
                 {
+                    MatchEVSErrors(objGlobal, lstErrLine, EVS_FILE_ERR_PERM_DENIED, sOpType, sSessionFile);
                     MatchEVSErrors(objGlobal, lstErrLine, EVS_FILE_ERR_TOO_LONG, sOpType, sSessionFile);
                     MatchEVSErrors(objGlobal, lstErrLine, EVS_FILE_ERR_NO_FILE_DIR, sOpType, sSessionFile);
                     MatchEVSErrors(objGlobal, lstErrLine, EVS_FILE_ERR_PATH_NOT_FOUND, sOpType, sSessionFile);
@@ -549,7 +550,7 @@ namespace obrovex
             {
                 objMng.Write_Trace("Error in ParseEVSErrors" + ex.ToString());
 
-                // Any exception while parsing is reported as retry, with sExitError left as it
+                // Any exception while parsing is reported as no retry, with sExitError left as it
                 // was.
                 return true;
             }

@@ -86,7 +86,8 @@ namespace LorsaRel
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF", "0");
 
                             // Tab index 0 is selected for a plain preferences request. The proxy
-                            // request uses index 3 and the exclude request uses index 1.
+                            // request selects the General page, which holds the proxy controls,
+                            // and the exclude request uses index 1.
                             this.tab_PrefTabCntrl.SelectedIndex = 0;
                             mnuPreferences_Click(null, null);
                         }
@@ -104,7 +105,7 @@ namespace LorsaRel
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_PROXY", "0");
 
-                            this.tab_PrefTabCntrl.SelectedIndex = 3;
+                            this.tab_PrefTabCntrl.SelectedTab = this.Generaltabpage;
                             mnuPreferences_Click(null, null);
                         }
                         catch { }

@@ -314,10 +314,10 @@ namespace LorsaRel
                 }
                 else if (strOptions.Trim().ToLower() == "proxytab")
                 {
-                    // SelectedIndex is positional, so 3 and 1 reach the proxy and exclusion tabs
-                    // only while the pages before them are still present. A removal through
-                    // PrefTabPagesRemove changes which page opens.
-                    tab_PrefTabCntrl.SelectedIndex = 3;
+                    // The proxy controls were moved onto the General page above, so that page is
+                    // selected. The exclusion tab below is reached by its position, 1, only while
+                    // the page before it is present.
+                    tab_PrefTabCntrl.SelectedTab = Generaltabpage;
                     this.Show();
                 }
                 else if (strOptions.Trim().ToLower() == "excltab")

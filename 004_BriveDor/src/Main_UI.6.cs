@@ -908,7 +908,7 @@ namespace BriveDor
                 #region portable_machinename_disp
                 if (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3)
                 {
-                    // The portable path always contains at least ":\", so it is never empty and
+                    // The portable path always holds the drive root, so it is never empty and
                     // the machine-name fallback below never applies here.
                     strMachineName = DriveRoot(cmbbox_PortableDrive.Text) + UserDetails.strPortablePath + "\\";
                     // To display the MPC from the given machine

@@ -1403,8 +1403,8 @@ namespace SchedulerControl
         /// <summary>
         /// Maps day digits (1 = Sunday to 7 = Saturday) to a name understood by GetFrequencyIndex.
         /// "1234567" gives Daily, "17" gives WeekEnd, "23456" gives Weekdays, and any single digit
-        /// gives Weekly. Other combinations, such as "24", return "0", which GetFrequencyIndex
-        /// turns into 0.
+        /// gives Weekly; "Monthly" and "Hourly" are returned as they are. Other combinations, such
+        /// as "24", return "0", which GetFrequencyIndex turns into 0.
         /// </summary>
         private string LoadScheduledDateParam(string dateforschedule,string nexttrfdatetime)
         {

@@ -1,16 +1,16 @@
 // Stand-in for the external backup engine that EVSLaunch.ExecuteCmd starts (idputil_300.exe in
 // edition 2, ibputil_100.exe in edition 3, idwutil_600.exe for the pre-check): the real engine
 // can't be had. It does the operations the portable editions send it (backup, restore, version
-// info, quota, string-encode; the speed test comes as the online edition sends it) on the folder
-// that stands for the account's storage (the --portable-dest the command names) and writes its
-// output and error files in the forms Backup.BackupOutputParser, EVSError.ParseEVSErrors and the
-// 004 readers parse.
+// info, quota, string-encode) on the folder that stands for the account's storage (the
+// --portable-dest the command names) and writes its output and error files in the forms
+// Backup.BackupOutputParser, EVSError.ParseEVSErrors and the 004 readers parse.
 //
 // Storage: remote paths are the storage's own paths. The account's storage is the folder above
 // --portable-dest (the computer's folder); a remote path inside it is used as it is, any other is
 // taken relative to it ("/COMP/home/u/a.txt"). The current copy of a file lives at its path; the
 // older versions of <pd>/P live in <pd>/.evs/versions/P/<n> (n = 1, 2, ...), so the current copy
-// is version (count of older ones + 1). Copies are made in <pd>/.evs/tmp and moved into place.
+// is version (count of older ones + 1). Copies are made in <pd>/.evs/tmp and moved into place; a
+// copy that a killed run left there is deleted when the next run starts on the storage.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -93,8 +93,6 @@ namespace EngineStub
                     Error("idevs: " + refusal);
                 else if (Options.ContainsKey("--get-quota"))
                     Quota(user, acc);
-                else if (Options.ContainsKey("--trf-uprate") || Options.ContainsKey("--trf-downrate"))
-                    Rate(user, Options.ContainsKey("--trf-uprate"));
                 else if (Options.ContainsKey("--version-info") && Account != "")
                     Versions(Remote(module));
                 else if (Options.ContainsKey("--type") && Account != "" && Positional.Count == 2)
@@ -290,6 +288,38 @@ namespace EngineStub
             Account = pd.LastIndexOf('/') > 0 ? pd.Substring(0, pd.LastIndexOf('/')) : pd;
             if (Opt("--temp") != "")
                 File.WriteAllText(StorageNote(user), pd);
+            ClearLeftovers();
+        }
+
+        /// <summary>
+        /// Deletes the copies that an earlier run, killed before it could, left in the temporary
+        /// folders of the account's storage: each copy is named after the process that made it.
+        /// </summary>
+        static void ClearLeftovers()
+        {
+            if (!Directory.Exists(Account))
+                return;
+            foreach (string tmp in Directory.GetDirectories(Account).Select(d => d + "/" + EVS + "/tmp").Where(Directory.Exists))
+            {
+                foreach (string f in Directory.GetFiles(tmp))
+                {
+                    int pid;
+                    if (!int.TryParse(Path.GetFileName(f).Split('-')[0], out pid) || !Running(pid))
+                        File.Delete(f);
+                }
+            }
+        }
+
+        static bool Running(int pid)
+        {
+            try
+            {
+                return !System.Diagnostics.Process.GetProcessById(pid).HasExited;
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
 
         static string StorageNote(string user)
@@ -385,15 +415,20 @@ namespace EngineStub
 
         #region Transfer
 
-        /// <summary>A "1" in the cancel file stops the run; a bandwidth file holding "-1" pauses it.</summary>
-        static void CheckCancel()
+        /// <summary>
+        /// A "1" in the cancel file stops the run; a bandwidth file holding "-1" pauses it. Returns
+        /// the share of the full pace, in percent, that the bandwidth file allows (100: no limit).
+        /// </summary>
+        static int CheckCancel()
         {
             do
             {
                 if (ReadFlag(CancelFile) == "1")
                     throw new CancelException();
-                if (ReadFlag(BWFile) != "-1")
-                    return;
+                string bw = ReadFlag(BWFile);
+                int share;
+                if (bw != "-1")
+                    return int.TryParse(bw, out share) && share > 0 && share < 100 ? share : 100;
                 Thread.Sleep(500);
             } while (true);
         }
@@ -434,6 +469,7 @@ namespace EngineStub
             Directory.CreateDirectory(Path.GetDirectoryName(temp));
             TempFile = temp;
             long done = 0;
+            var pace = System.Diagnostics.Stopwatch.StartNew();
             using (var input = File.OpenRead(src))
             using (var output = File.Create(temp))
             {
@@ -441,12 +477,16 @@ namespace EngineStub
                 int n;
                 while ((n = input.Read(buf, 0, buf.Length)) > 0)
                 {
-                    CheckCancel();
+                    int share = CheckCancel();
                     output.Write(buf, 0, n);
                     done += n;
                     TransferTotal += n;
                     if (done < size)
                         Progress(fname, size, done, type, version);
+                    // At a share of p percent each chunk takes 100/p times as long as it took.
+                    if (share < 100)
+                        Thread.Sleep(TimeSpan.FromTicks(pace.Elapsed.Ticks * (100 - share) / share));
+                    pace.Restart();
                 }
             }
             File.SetLastWriteTime(temp, File.GetLastWriteTime(src));
@@ -501,7 +541,7 @@ namespace EngineStub
                     }
                     int version = exists && keep ? current + 1 : current;
                     string type = exists ? "INCREMENTAL" : "FULL";
-                    string temp = StoreRoot(target) + "/" + EVS + "/tmp/" + Guid.NewGuid().ToString("N");
+                    string temp = StoreRoot(target) + "/" + EVS + "/tmp/" + System.Diagnostics.Process.GetCurrentProcess().Id + "-" + Guid.NewGuid().ToString("N");
                     Copy(local, temp, local, size, type, version);
                     if (exists && keep)
                     {
@@ -607,45 +647,6 @@ namespace EngineStub
             long quota;
             long.TryParse(acc[7].Trim(), out quota);
             Output("<item message=\"SUCCESS\" totalquota=\"" + quota + "\" usedquota=\"" + used + "\" files_count=\"" + files + "\"/>");
-        }
-
-        /// <summary>
-        /// The transfer rate test: a block of data is copied from the temp folder into the user's
-        /// storage (upload) or out of it (download), written through to the disk, and the rate of
-        /// the copy given in kB/s. Without a storage noted for the user the temp folder stands for it.
-        /// </summary>
-        static void Rate(string user, bool up)
-        {
-            string note = StorageNote(user), temp = Norm(Opt("--temp")), storage = File.Exists(note) ? File.ReadAllText(note).Trim() : "";
-            string dir = Directory.Exists(storage) ? storage + "/" + EVS + "/tmp" : temp, name = "/rate-" + Guid.NewGuid().ToString("N");
-            string from = up ? temp + name + ".local" : dir + name, to = up ? dir + name : temp + name + ".local";
-            byte[] buf = new byte[CHUNK];
-            new Random().NextBytes(buf);
-            Directory.CreateDirectory(dir);
-            try
-            {
-                using (var output = File.Create(from))
-                    for (int i = 0; i < 8; i++)
-                        output.Write(buf, 0, buf.Length);
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                using (var input = File.OpenRead(from))
-                using (var output = new FileStream(to, FileMode.Create, FileAccess.Write, FileShare.None, CHUNK, FileOptions.WriteThrough))
-                {
-                    int n;
-                    while ((n = input.Read(buf, 0, buf.Length)) > 0)
-                    {
-                        CheckCancel();
-                        output.Write(buf, 0, n);
-                    }
-                }
-                double rate = 8.0 * CHUNK / 1024 / Math.Max(watch.Elapsed.TotalSeconds, 1e-6);
-                Output("<item trf_rate=\"" + rate.ToString("0.00", CultureInfo.InvariantCulture) + "kB/s\"/>");
-            }
-            finally
-            {
-                File.Delete(from);
-                File.Delete(to);
-            }
         }
 
         #endregion

@@ -200,6 +200,10 @@ namespace LorsaRel.Tests
             Raise(Get<RadioButton>(g, "rbAuto"), "OnClick", EventArgs.Empty);
             Assert.Equal("ieproxy.example|8080|Auto", string.Join("|", Ini("Proxy", "ProxyName"), Ini("Proxy", "ProxyPort"), Ini("Proxy", "ProxyType")));
             Assert.True(Get<RadioButton>(Open(), "rbAuto").Checked);
+
+            // The proxy request opens the page that holds the proxy settings.
+            using (Preferences tab = new Preferences("proxytab", new Mutex()))
+                Assert.Same(Get<TabControl>(tab, "tab_PrefTabCntrl").SelectedTab, Get<RadioButton>(tab, "rbManual").Parent.Parent);
         }
 
         [Fact]

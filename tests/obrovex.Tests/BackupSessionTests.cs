@@ -66,17 +66,21 @@ namespace obrovex.Tests
             Directory.CreateDirectory(sSrc);
             File.WriteAllText(sSrc + "good.txt", "abc");
             Process.Start("ln", "-s " + m_Tmp + "missing " + sSrc + "gone.txt").WaitForExit();
+            // A file that not even root may read: a write-only kernel setting.
+            Process.Start("ln", "-s /proc/sys/vm/compact_memory " + sSrc + "locked.txt").WaitForExit();
             Directory.CreateDirectory(m_Tmp + "app/IBCOMMON/alice");
             File.WriteAllText(m_Tmp + "app/IBCOMMON/alice/BackSetData.txt", "\b" + sSrc, Encoding.Unicode);
             string sComp = new Util(m_Tmp + "app/", "").GetCompName("alice");
             string sErr = "";
 
-            // A per-file error is logged once; it is no reason to run the same list again.
+            // A per-file error is logged once and counted; it is no reason to run the same list again.
             var backup = System.Threading.Tasks.Task.Run(() => new Backup().DoBackup(Session("Backup", sPortable + sComp + "/", sPortable), ref sErr, 0, Process.GetCurrentProcess()));
             Assert.True(backup.Wait(120000), "the backup did not end");
             Assert.Equal("abc", File.ReadAllText(sPortable + sComp + sSrc + "good.txt"));
             string sLog = File.ReadAllText(m_Tmp + "app/IBCOMMON/Session/Backup/session1", Encoding.Unicode);
             Assert.Contains(sSrc + "gone.txt", sLog);
+            Assert.Contains(sSrc + "locked.txt][Reason: permission denied]", sLog);
+            Assert.Contains("[Number of files failed to backup      : 2]", LogManager.Instance.GetLogSummarySection(m_Tmp + "app/IBCOMMON/Session/Backup/session1"));
         }
     }
 }
