@@ -55,6 +55,22 @@ namespace BriveDor.Tests
             Call("mnu_Reindex_Click", this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// The drive's index rebuilt, the remote tree read as the window reads it, and the stored
+        /// data folder expanded in it.
+        /// </summary>
+        private TreeNodeAdv IndexedDataFolder(out TreeViewAdv tree)
+        {
+            Index();
+            Call("InitializeRemoteTree");
+            tree = Get<TreeViewAdv>(form, "_treeView_Remote");
+            TreeNodeAdv pc = tree.Root.Children[0].Children[0];
+            pc.Expand();
+            TreeNodeAdv data = pc.Children[0];
+            data.Expand();
+            return data;
+        }
+
         private string IndexText()
         {
             return File.ReadAllText(storage + EVSLDBOPerations.LDB_NAME);
@@ -137,13 +153,7 @@ namespace BriveDor.Tests
             string gone = Store("docs/a.txt", "a");
             Store("docs/sub/b.txt", "b");
             string kept = Store("keep.txt", "k");
-            Index();
-            Call("InitializeRemoteTree");
-            TreeViewAdv tree = Get<TreeViewAdv>(form, "_treeView_Remote");
-            TreeNodeAdv pc = tree.Root.Children[0].Children[0];
-            pc.Expand();
-            TreeNodeAdv data = pc.Children[0];
-            data.Expand();
+            TreeNodeAdv data = IndexedDataFolder(out _);
             TreeNodeAdv docs = data.Children.First(n => n.ToString().EndsWith("docs"));
             ((BaseItem)docs.Tag).IsChecked = CheckState.Checked;
             Get<TreeViewControl>(form, "TVControl").ParentCheck(docs);
@@ -166,13 +176,8 @@ namespace BriveDor.Tests
             string old = Store("docs/a.txt", "a");
             Store("docs/sub/b.txt", "b");
             string kept = Store("keep.txt", "k");
-            Index();
-            Call("InitializeRemoteTree");
-            TreeViewAdv tree = Get<TreeViewAdv>(form, "_treeView_Remote");
-            TreeNodeAdv pc = tree.Root.Children[0].Children[0];
-            pc.Expand();
-            TreeNodeAdv data = pc.Children[0];
-            data.Expand();
+            TreeViewAdv tree;
+            TreeNodeAdv data = IndexedDataFolder(out tree);
             Action<string, string> rename = (name, to) =>
             {
                 TreeNodeAdv parent = name.Contains("/") ? data.Children.First(n => n.ToString().EndsWith("docs")) : data;
