@@ -25,9 +25,10 @@ if [ -z "$dlls" ]; then echo "Total: 0, Errors: 0, Failed: 0, Skipped: 0"; exit 
 cp "$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"xunit.runner.console/2.9.3/tools/net48/* out/
 # The tests get a home of their own: settings, logs and the registry stay out of the user's.
 export HOME="$(mktemp -d)" MONO_IOMAP=all
-# One runner process per test assembly: Mono 6.8 on arm64 crashes running several in one.
+# One runner process per test assembly: Mono 6.8 on arm64 crashes running several in one. No
+# test domain is unloaded: a run ends when the threads its tests started have ended, none aborted.
 status=0
 for dll in $dlls; do
-  xvfb-run -a mono out/xunit.console.exe "$dll" -noshadow -parallel none || status=1
+  xvfb-run -a mono out/xunit.console.exe "$dll" -noshadow -parallel none -appdomains denied || status=1
 done
 exit $status

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -50,11 +51,11 @@ namespace LorsaRel.Tests
     }
 
     /// <summary>
-    /// Each test builds the Preferences window as Program.Main does, over the data folder of a
-    /// signed-in account, works its controls and reads back the settings files, then builds the
-    /// window again (a restart) to see them loaded.
+    /// Each test builds the Preferences window as Program.Main does, over a data folder of its
+    /// own with a signed-in account, works its controls and reads back the settings files, then
+    /// builds the window again (a restart) to see them loaded.
     /// </summary>
-    public class PreferencesTests : IClassFixture<ServerFixture>
+    public class PreferencesTests : IClassFixture<ServerFixture>, IDisposable
     {
         private static readonly string INI = ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI");
         private static readonly string SINI = ResourceDictionary.Resources.GetResource("IBWINSERVERINI");
@@ -62,14 +63,27 @@ namespace LorsaRel.Tests
         private readonly ServerFixture fx;
         private readonly string Local = "", Exe = "";
         private readonly Util util;
+        private readonly List<Preferences> windows = new List<Preferences>();
 
         public PreferencesTests(ServerFixture fixture)
         {
             fx = fixture;
+            // A data folder of the test's own, in the local application data folder (XDG_DATA_HOME
+            // under Mono): no window of an earlier test reads it.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             new FileReadWrite().GetLocalandAppDataPath(ref Local, ref Exe);
             util = new Util(Local, Exe);
-            if (Directory.Exists(Common))
-                Directory.Delete(Common, true);
+        }
+
+        /// <summary>
+        /// Ends the polling thread (RemoteLoadMethod) of each window the test built, which the
+        /// program ends only with its exit: without its Util the loop's next read throws, and the
+        /// thread returns.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Preferences window in windows)
+                typeof(Preferences).GetField("objUtil", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, null);
         }
 
         private string Common { get { return Local + "IBCOMMON\\"; } }
@@ -105,9 +119,11 @@ namespace LorsaRel.Tests
             return value;
         }
 
-        private static Preferences Open()
+        private Preferences Open(string options = "")
         {
-            return new Preferences("", new Mutex());
+            Preferences window = new Preferences(options, new Mutex());
+            windows.Add(window);
+            return window;
         }
 
         private static T Get<T>(object form, string name)
@@ -202,7 +218,7 @@ namespace LorsaRel.Tests
             Assert.True(Get<RadioButton>(Open(), "rbAuto").Checked);
 
             // The proxy request opens the page that holds the proxy settings.
-            using (Preferences tab = new Preferences("proxytab", new Mutex()))
+            using (Preferences tab = Open("proxytab"))
                 Assert.Same(Get<TabControl>(tab, "tab_PrefTabCntrl").SelectedTab, Get<RadioButton>(tab, "rbManual").Parent.Parent);
         }
 
