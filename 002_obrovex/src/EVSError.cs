@@ -418,7 +418,7 @@ namespace obrovex
                 if (
                     !lstErrLine.Any(tmplstErrLine => tmplstErrLine.ToLower().Contains(EVS_LOGIN_ERR_PWD_MISMATCH)) &&
                     !lstErrLine.Any(tmplstErrLine => tmplstErrLine.ToLower().Contains(EVS_LOGIN_ERR_MISMATCH)) &&
-                    !lstErrLine.Any(tmplstErrLine => tmplstErrLine.ToLower().Contains(EVS_LOGIN_ERR_USER_NOT_FOUND)) &&                    
+                    !lstErrLine.Any(tmplstErrLine => tmplstErrLine.ToLower().Contains(EVS_LOGIN_ERR_USER_NOT_FOUND.ToLower())) &&                    
                     !lstErrLine.Any(tmplstErrLine => tmplstErrLine.ToLower().Contains(EVS_LOGIN_ERR_PSWD_NOT_MATCH))
                     )
                 {
