@@ -242,12 +242,14 @@ namespace obrovex
                     // a='1'/></login>".
                     if (outdata.IndexOf("<item") > 0)
                     {
-                        outdata = outdata.Trim().Substring(outdata.IndexOf("<item"));
+                        outdata = outdata.Trim();
+                        outdata = outdata.Substring(outdata.IndexOf("<item"));
                     }
                     
                     if (outdata.LastIndexOf("/>") > 0)
                     {
-                        outdata = outdata.Trim().Substring(0, outdata.LastIndexOf("/>") + 2);
+                        outdata = outdata.Trim();
+                        outdata = outdata.Substring(0, outdata.LastIndexOf("/>") + 2);
                     }
 
                     outdata = "<login>" + outdata.Trim() + "</login>";
