@@ -264,6 +264,7 @@ namespace obrovex
                                     // this attempt.
                                     if (!objParseErrors.ParseEVSErrors(objGlobal, APPDATA_PATH + strIBTemp + "\\", sErrorLog, ref sErrors, sUsername, opType, sSessionFile))
                                     {
+                                        bRetVal = false;
                                         if (nRetryCnt >= 0)
                                         {
                                             //check for cancel and abort
@@ -300,7 +301,7 @@ namespace obrovex
                                             }
 
                                             //Call the method recursively with nRetryCnt
-                                            EVS_API_EXECUTE(objGlobal, strucOptType, strucSearch, strucRename, sUsername, sPassword, terminateFile, sFilesFrom, sSourcePath, sOutputLog, sErrorLog, sBWFile, sArgsFile, sDestination, strIBTemp, strNewDirName, ref sErrors, sPrivatekey, nRetryCnt, bUseProxy, hwnd, bSimpleExecute, sSessionFile, sCurrentSrcPath, opType);
+                                            bRetVal = EVS_API_EXECUTE(objGlobal, strucOptType, strucSearch, strucRename, sUsername, sPassword, terminateFile, sFilesFrom, sSourcePath, sOutputLog, sErrorLog, sBWFile, sArgsFile, sDestination, strIBTemp, strNewDirName, ref sErrors, sPrivatekey, nRetryCnt, bUseProxy, hwnd, bSimpleExecute, sSessionFile, sCurrentSrcPath, opType);
                                         }
                                     }
                                     //Time to create all the related operation files
