@@ -278,6 +278,7 @@ namespace obrovex
                 try
                 {
                     i = 0;
+                    MergeThread.Join();
                     BackupImageList.Clear();
                     // Thumbnails are removed only after every queued upload has run, or after a
                     // forced stop.
