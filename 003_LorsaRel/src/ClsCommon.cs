@@ -224,6 +224,8 @@ namespace LorsaRel
                                 strIp = path.Substring(0, buserinputpos);
                                 strPort = path.Substring(buserinputpos + 1, path.Length - buserinputpos - 1);
                         }
+                            else
+                                return false;
                     }
                     }
                 }
