@@ -295,7 +295,7 @@ namespace LorsaRel
                         pnl_DesktopNotify.Visible = false;
                         pnl_Status.Visible = true;
                         lblNextSchStatus.Text = strNextTransferTime;
-                        prgs_Quota.ProgressText = "0%";
+                        prgs_Quota.ProgressText = prgs_Quota.Value.ToString() + "%";
                         pnl_Upgrade.Top = pict_Logo.Bottom + 20;
                         // Case-sensitive match on the caller's wording; any other text counts as a
                         // real schedule.
@@ -310,6 +310,7 @@ namespace LorsaRel
                             lnklbl_Sch.Left = lblNextSchStatus.Left;
                             lnklbl_Sch.Top = lblNextSchStatus.Bottom + 5;
                             pnl_Status.Height = lnklbl_Sch.Bottom + 5;
+                            lnklbl_Sch.Visible = true;
                         }
                         else
                         {
