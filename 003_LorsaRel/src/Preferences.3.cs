@@ -79,13 +79,13 @@ namespace LorsaRel
                 foreach (string s in lstReg)
                 {
                     // Each subkey under HKCU\Network is named after the letter of a persistent
-                    // mapping, so s[0] is that letter. Both tests here are plain substring matches
-                    // on that single character anywhere in the text.
-                    if (strBackedSetMapDriveDetails.Contains(s[0].ToString()))
+                    // mapping, so s[0] is that letter. The tests here match it as a drive ("X:")
+                    // in the backup-set text and as a drive attribute in the stored list.
+                    if (strBackedSetMapDriveDetails.Contains(s[0] + ":"))
                     {
                         // This skips letters the drive scan above or the stored file already
                         // covers, so the same letter is not listed twice.
-                        if (strAllMappedDrives != null && strAllMappedDrives.Contains(s[0].ToString()))
+                        if (strAllMappedDrives != null && strAllMappedDrives.Contains("drive=\"" + s[0] + ":\""))
                             continue;
                         object objSharePathVal = objUtil.ReadFromRegistry("HKEY_CURRENT_USER", @"Network\" + s[0], "RemotePath");
                         if (objSharePathVal != null)
@@ -395,9 +395,9 @@ namespace LorsaRel
                     string strtemp = m.sharepath;
                     // This takes the machine part of the UNC path. For "\\srv\share",
                     // IndexOf('\\', 2) is 5, so Substring(2, 4) yields "srv\". A path with no
-                    // backslash after position 2 throws here. The loop then stops, and drives
-                    // after it are not written to the already deleted file.
-                    strtemp = strtemp.Substring(2, strtemp.IndexOf('\\', 2) - 1);
+                    // backslash after position 2 gives an empty machine part.
+                    int iMachineEnd = (strtemp != null && strtemp.Length > 2) ? strtemp.IndexOf('\\', 2) : -1;
+                    strtemp = iMachineEnd >= 2 ? strtemp.Substring(2, iMachineEnd - 1) : "";
                     strTempPassword = m.Password;
                     strTempPassword = objUtil.EncryptPwd(strTempPassword);
                     strbuffer = "<item drive=\"" + m.driveletter + "\" unc=\"" + m.sharepath + "\" " +
