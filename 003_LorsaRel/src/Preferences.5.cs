@@ -525,7 +525,7 @@ namespace LorsaRel
                 // their place, so the new bit overwrites the old leading bit rather than being
                 // prepended. When the file is missing, or its text decodes empty, sBitInfo carries
                 // a trailing line break.
-                sTemp = sBitInfo + sFirstBit.Substring(2);
+                sTemp = sBitInfo + (sFirstBit.Length >= 2 ? sFirstBit.Substring(2) : "");
                 objUtil.WriteFile(LOCALPATH + "\\IBCOMMON\\", sFileName, sTemp, System.Text.Encoding.Unicode);
 
                 return true;
