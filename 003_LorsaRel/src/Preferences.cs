@@ -280,10 +280,10 @@ namespace LorsaRel
                 this.SetStyle(ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint, true);
                 m_BriveDorLogo = global::LorsaRel.Properties.Resources.ide_pref_logo;
 
-                // The user name is read after ViewLogs has already been given sUserName. At that
-                // point ViewLogs received the value from before this read.
+                // The user name is read here and then passed on to ViewLogs.
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE,
                                                 "UserName", ref sUserName);
+                frmViewLogs.UserName = sUserName;
 
                 lblAppUsername.Text = sUserName.Trim();
 
