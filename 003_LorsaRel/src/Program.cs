@@ -48,8 +48,11 @@ namespace  LorsaRel
                        Application.Run(new Preferences(strFilePath, mutex));
                     }
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    Environment.ExitCode = 1;
+                    MessageBox.Show(ex.Message);
+                }
         }
     }
 }
