@@ -595,6 +595,7 @@ namespace LorsaRel
             string strMessage = "";
             string strSystemRegion = "";
             string strSystemSettings = "";
+            bool blnSent = false;
             try
             {
                 lblErrorMessage.Visible = false;
@@ -687,13 +688,19 @@ namespace LorsaRel
                 System.Windows.Forms.Application.DoEvents();
                 if (IDRIVEAPPLICATION == (int)obrovex.IStrConstants.Protocol.BRIVEDOR || IDRIVEAPPLICATION == (int)obrovex.IStrConstants.Protocol.BRIVEDOR_HIDDRIVE)
                 {
-                    SendEmail("support@vendor-one.example", textBox_EmailId.Text.Trim(), strSubject, strMessage);
+                    blnSent = SendEmail("support@vendor-one.example", textBox_EmailId.Text.Trim(), strSubject, strMessage);
                 }
                 else
                 {
-                    SendEmail("support@vendor-two.example", textBox_EmailId.Text.Trim(), strSubject, strMessage);
+                    blnSent = SendEmail("support@vendor-two.example", textBox_EmailId.Text.Trim(), strSubject, strMessage);
                 }
                 this.Cursor = System.Windows.Forms.Cursors.Default;
+                if (!blnSent)
+                {
+                    lblErrorMessage.Text = "Unable to send the feedback report. Please try again.";
+                    lblErrorMessage.Visible = true;
+                    return;
+                }
                 this.Hide();
             }
             catch (System.Exception ex)
