@@ -147,7 +147,7 @@ namespace LorsaRel
                 if (m.Msg == 0x84)
                 {
                     // Trap WM_NCHITTEST
-                    Point pos = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+                    Point pos = new Point((short)(m.LParam.ToInt64() & 0xffff), (short)((m.LParam.ToInt64() >> 16) & 0xffff));
                     pos = PointToClient(pos);
                     if (pos.X >= ClientSize.Width - cGrip && pos.Y >= ClientSize.Height - cGrip)
                     {
