@@ -1087,7 +1087,7 @@ namespace LorsaRel
 				}
 
 				// Check and Start web process
-				if (!objUtil.IsExeRunning("idw_web.exe", false) && !ProceedWithOperation(true))
+				if (!objUtil.IsExeRunning("idw_web.exe", false) && ProceedWithOperation(true))
 				{
 					StartProcess(FILEPATHNAME + "idw_web.exe", "");
 				}
