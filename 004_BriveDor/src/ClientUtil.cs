@@ -46,6 +46,7 @@ namespace BriveDor
         List<string> lstFolderPartial = new List<string>();
         public long CalculateSize(string Folderlist)
         {
+           Foldersize = 0;
            long nFolderSize= GetFolderSizeitems(Folderlist,"*.*",false);
             return nFolderSize;
            
