@@ -98,8 +98,8 @@ namespace BriveDor
                             m_UIForm.SearchEndCount = listview_Search.m_ListViewControl.Items.Count.ToString();
                         }
                          objWriteLog.OperationWriteLog(objUtil ,obj ,strDateTime);
-                        // The busy indicator is turned off only in this branch and in the catch
-                        // below; the verification-failure paths leave it as it is.
+                        // The busy indicator is turned off here and again once every path below
+                        // has finished, or in the catch.
                         ShowProcessing(false);
                       }
                       else
@@ -160,6 +160,7 @@ namespace BriveDor
                     
                 }
                 Main_UI.m_OperComplete.IsMTOComplete = true;
+                ShowProcessing(false);
                 // Select-all is cleared even when the move failed or nothing was checked.
                 listview_Search.ChkSelectAll = false;
             }
