@@ -120,12 +120,17 @@ namespace BriveDor
                 else
                     thrBackupEnum = new Thread(() => ThreadMethod(objExecute, objEngine, strucOptType, strucSearch, strucRename));
 
-                // When the abort or cancel flag is set the thread is created but never started,
-                // and THREAD_ENGINE_STATUS stays as it was.
+                // When the abort or cancel flag is set the thread is created but never started:
+                // THREAD_ENGINE_STATUS stays as it was, and the run ends at once as failed.
                 if (!(globalEVSObj.OPER_ABORT || globalEVSObj.OPER_CANCEL))
                 {
                     THREAD_ENGINE_STATUS = true;
                     thrBackupEnum.Start();
+                }
+                else
+                {
+                    THREAD_ENGINE_ERROR = true;
+                    THREAD_ENGINE_COMPLETE = true;
                 }
             }
             catch (Exception ex)
@@ -217,9 +222,10 @@ namespace BriveDor
                 THREAD_ENGINE_ERROR = false;
             else
                 THREAD_ENGINE_ERROR = true;
-            // Unlike ThreadMethod, this path never clears THREAD_ENGINE_STATUS, so
-            // GetBackupThreadStatus keeps returning true after a backup or restore ends.
+            // Like ThreadMethod, this path clears THREAD_ENGINE_STATUS, so
+            // GetBackupThreadStatus returns false after a backup or restore ends.
             THREAD_ENGINE_COMPLETE = true;
+            THREAD_ENGINE_STATUS = false;
         }
         /// <summary>
         /// This function calls the worker thread.
