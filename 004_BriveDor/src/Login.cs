@@ -1047,8 +1047,13 @@ namespace BriveDor
         [DllImport("user32.dll", EntryPoint = "SetParent")]
         internal static extern int SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
+        public static int SendMessage(int hWnd, int Msg)
+        {
+            return SendMessage(hWnd, Msg, 0, 0);
+        }
+
         [DllImport("User32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(int hWnd, int Msg);
+        private static extern int SendMessage(int hWnd, int Msg, int wParam, int lParam);
 
         /// <summary>
         /// Returns 0 when no window matches; callers use that to decide whether to start the tray
@@ -1953,8 +1958,8 @@ namespace BriveDor
             string tmpKeyStatus = "";
             try
             {
-                // KEYSTATUS is read from the folder named by the username box.
-                objUtilExtn.ReadUserProfile(GlobalOp.sLogPath + this.IBCOMMON + @"\" + this.textBox_Username.Text.Trim() + @"\", this.IBWINSERVERINI, this.ELMERAIDRIVE, "KEYSTATUS", ref tmpKeyStatus);
+                // KEYSTATUS is read from the folder named by the resolved username.
+                objUtilExtn.ReadUserProfile(GlobalOp.sLogPath + this.IBCOMMON + @"\" + this.strPvtUserName.Trim() + @"\", this.IBWINSERVERINI, this.ELMERAIDRIVE, "KEYSTATUS", ref tmpKeyStatus);
                 if (this.rbDefaultKey.Checked)
                 {
                     return true;

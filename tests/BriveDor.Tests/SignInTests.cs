@@ -97,5 +97,22 @@ namespace BriveDor.Tests
             Assert.Equal("Unable to connect to server. Reason: username or password mismatch", Get<LinkLabel>(login, "lblMessage").Text);
             Assert.Equal("Login to your account", Get<Label>(form, "lbl_UserName").Text);
         }
+
+        [Fact]
+        public void ANewKeyChosenAfterSigningInByEmailMustMatchItsConfirmation()
+        {
+            login.setLoginDetails("carol@mail.example", "carol123", true);
+            login.Login_Click();
+            Assert.True(Get<Panel>(login, "panel_PrivateKey").Visible);
+
+            Get<RadioButton>(login, "rbPrivateKey").Checked = true;
+            Get<TextBox>(login, "textBox_PvtKey").Text = "carolkey1";
+            Get<TextBox>(login, "textBox_PvtKeyCnf").Text = "carolkey2";
+            string seen = SignedInWindow.AnsweringOK(() => login.GetType().GetMethod("btnContinue_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { null, EventArgs.Empty }));
+
+            Assert.Equal("Encryption key and Confirm encryption key must be the same.", seen);
+            Assert.False(UserDetails.GetUserDetailsObj().bLogedin);
+            Assert.Contains("carol\tcarol@mail.example\tcarol123\tNOTSET", File.ReadAllText(accounts));
+        }
     }
 }

@@ -66,6 +66,25 @@ namespace BriveDor.Tests
                 Directory.Delete(root, true);
         }
 
+        /// <summary>Runs work with each message box it shows answered OK; returns their texts.</summary>
+        internal static string AnsweringOK(Action work)
+        {
+            string seen = "";
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+                {
+                    seen += Get<Label>(box, "lblMessageText").Text;
+                    box.DialogResult = DialogResult.OK;
+                }
+            };
+            closer.Start();
+            work();
+            closer.Dispose();
+            return seen;
+        }
+
         protected static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
