@@ -37,6 +37,21 @@ namespace BriveDor
 
                     BaseItem file = (BaseItem)_treeView.SelectedNode.Tag;
 
+                    // In application modes 2 and 3, the folder that backups are written to
+                    // cannot be a source. It is unchecked again and a message is shown.
+                    if ((UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3) && file.IsFile == false)
+                    {
+                        string foldPath = (file.ItemPath.EndsWith("\\")) ? file.ItemPath : file.ItemPath + "\\";
+                        if (foldPath == GetPortablePath())
+                        {
+                            file.IsChecked = System.Windows.Forms.CheckState.Unchecked;
+                            MessageBoxForm sMsg = new MessageBoxForm();
+                            sMsg.SetMessage(Util.GetMsg("You cannot select '{0}' as your backup set. Reason: The selected path is same as that of backup path.", file.ToString()), "ok");
+                            sMsg.ShowDialog();
+                            return;
+                        }
+                    }
+
                     // The "My Local" root cannot stay checked, so a check on it is undone and
                     // nothing else happens.
                     if (Convert.ToString(_treeView.SelectedNode.Tag) == "My Local" && file.IsChecked == System.Windows.Forms.CheckState.Checked)

@@ -120,6 +120,23 @@ namespace BriveDor.Tests
         }
 
         [Fact]
+        public void TheBackupDestinationCannotBeTickedIntoTheBackupSet()
+        {
+            Main_UI ui = new Main_UI("", new Mutex());
+            ComboBox drives = Get<ComboBox>(ui, "cmbbox_PortableDrive");
+            drives.SelectedIndex = drives.Items.Add(Docs);
+            Directory.CreateDirectory(Path.Combine(Docs, "BriveDor"));
+            TreeViewAdv tree = Get<TreeViewAdv>(ui, "_treeView_Local");
+            TreeNodeAdv dest = Child(Child(Child(tree.Root.Children[0], Home), Docs), Path.Combine(Docs, "BriveDor"));
+
+            string seen = SignedInWindow.AnsweringOK(() => Space(tree, dest));
+
+            Assert.Contains("Reason: The selected path is same as that of backup path.", seen);
+            Assert.Equal(CheckState.Unchecked, ((BaseItem)dest.Tag).IsChecked);
+            Assert.DoesNotContain("BriveDor", Text(UserDir, "BackSetData.txt"));
+        }
+
+        [Fact]
         public void ExcludedFolderIsLeftOutOfTheBackupListsAndCanBeIncludedAgain()
         {
             Main_UI ui = new Main_UI("", new Mutex());
