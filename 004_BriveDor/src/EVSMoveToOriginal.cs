@@ -54,7 +54,7 @@ namespace BriveDor
                 {                    
                     return;
                 }
-                // Every path out of the try reaches the reset at line 139, or the catch resets the
+                // Every path out of the try reaches the reset after the move, or the catch resets the
                 // flag, so the flag cannot stay false after an exception.
                 Main_UI.m_OperComplete.IsMTOComplete = false;
                 obj.OpType = "mto";

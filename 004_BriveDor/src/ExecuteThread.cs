@@ -215,8 +215,8 @@ namespace BriveDor
             if (objEngine.sPvtKey == null || objEngine.sPvtKey == "")
                 objEngine.sPvtKey = "DEFAULTACCOUNT";
 
-            // The default key is copied in again because structParam.sPvtKey was filled at line
-            // 172, before the empty-key check.
+            // The default key is copied in again because structParam.sPvtKey was filled above,
+            // before the empty-key check.
             structParam.sPvtKey = objEngine.sPvtKey;
             if (objBackup.DoBackup(structParam, ref sEVSErrors, objEngine.frmHandle,objEngine.pWinProcess))
                 THREAD_ENGINE_ERROR = false;
