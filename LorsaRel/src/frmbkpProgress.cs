@@ -114,10 +114,10 @@ namespace LorsaRel
 		{
 			try
 			{
-				int num = Convert.ToInt32(Math.Ceiling((double)DrawPen.Width));
+				int nInset = Convert.ToInt32(Math.Ceiling(DrawPen.Width));
 				// Shrink by the pen width, rounded up, so the stroke stays inside the given box. A
 				// 1.5 px pen insets each side by 2.
-				Bounds = Rectangle.Inflate(Bounds, -num, -num);
+				Bounds = Rectangle.Inflate(Bounds, -nInset, -nInset);
 				DrawPen.EndCap = (DrawPen.StartCap = LineCap.Round);
 				GraphicsPath graphicsPath = new GraphicsPath();
 				// The arc's bounding square is CornerRadius wide, so the visible corner radius is
@@ -180,12 +180,12 @@ namespace LorsaRel
 			{
 				Size proposedSize = new Size(lbl.ClientSize.Width, int.MaxValue);
 				proposedSize = TextRenderer.MeasureText(lbl.Text, lbl.Font, proposedSize, TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl);
-				int num = proposedSize.Height;
-				if (num < lbl.Font.Height)
+				int nHeight = proposedSize.Height;
+				if (nHeight < lbl.Font.Height)
 				{
-					num = lbl.Font.Height;
+					nHeight = lbl.Font.Height;
 				}
-				return num + lbl.Padding.Vertical;
+				return nHeight + lbl.Padding.Vertical;
 			}
 			catch
 			{
@@ -246,18 +246,18 @@ namespace LorsaRel
 		/// </summary>
 		public string FormatSize(double bytes)
 		{
-			string[] array = new string[5] { "B", "KB", "MB", "GB", "TB" };
-			double num = bytes;
+			string[] units = new string[5] { "B", "KB", "MB", "GB", "TB" };
+			double size = bytes;
 			try
 			{
-				int num2 = 0;
+				int nUnit = 0;
 				while ((int)(bytes / 1024.0) > 0)
 				{
-					num = bytes / 1024.0;
-					num2++;
+					size = bytes / 1024.0;
+					nUnit++;
 					bytes /= 1024.0;
 				}
-				return $"{num:0.00} {array[num2]}";
+				return $"{size:0.00} {units[nUnit]}";
 			}
 			catch (Exception ex)
 			{
@@ -386,11 +386,10 @@ namespace LorsaRel
 			try
 			{
 				ReleaseCapture();
-				// 161 and 2 are WM_NCLBUTTONDOWN and HT_CAPTION. Releasing mouse capture first
-				// lets Windows treat the press as a title-bar drag, so the borderless window can
-				// be moved. The panel is wired to this handler too, so dragging also works over
-				// the panel.
-				SendMessage(Handle, 161, 2, 0);
+				// Releasing mouse capture first lets Windows treat the press as a title-bar drag,
+				// so the borderless window can be moved. The panel is wired to this handler too,
+				// so dragging also works over the panel.
+				SendMessage(Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
 			}
 			catch (Exception ex)
 			{
@@ -699,9 +698,9 @@ namespace LorsaRel
 				{
 					objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, "AUTOPAUSE", "BANDWIDTH", ref freadcontent2);
 					objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, "AUTOPAUSE", "BANDWIDTHPAUSE", ref freadcontent3);
-					int num = short.Parse(objUtil.ConvertToType("int16", freadcontent2));
-					int num2 = short.Parse(objUtil.ConvertToType("int16", freadcontent3));
-					if (num > 90 && num2 > 90)
+					int nBandwidth = short.Parse(objUtil.ConvertToType("int16", freadcontent2));
+					int nBandwidthPause = short.Parse(objUtil.ConvertToType("int16", freadcontent3));
+					if (nBandwidth > 90 && nBandwidthPause > 90)
 					{
 						pic_AutoPauseHelp.Hide();
 					}
