@@ -1471,10 +1471,10 @@ namespace BriveDor
                 {
                     // On success errUserName holds the username ConnectServer actually logged in
                     // with, which is what the profile paths need.
-                    int num3 = this.SetGetPvtKey(errUserName.Trim(), this.textBox_Password.Text.Trim(), objUtilExtn, ref str);
+                    int nKeyState = this.SetGetPvtKey(errUserName.Trim(), this.textBox_Password.Text.Trim(), objUtilExtn, ref str);
                     objUtilExtn.WriteUserProfile(objGlobalOperation.sAppPath + this.IBCOMMON + @"\", this.IBWINIDRIVEINI, this.ELMERAIDRIVE, errUserName.Trim() + "_QuotaFrom", "");
 
-                    if (num3 == 0)
+                    if (nKeyState == 0)
                     {
                         this.SetUserDetails(this.strPvtUserName, this.textBox_Password.Text.Trim(), str, true, true);
                         this.cmbUserNames.Visible = false;
@@ -1485,7 +1485,7 @@ namespace BriveDor
                         this.Hide();
                         this.SetLogin(true);
                     }
-                    else if (num3 == 1)
+                    else if (nKeyState == 1)
                     {
                         // An existing private key that is not stored locally. Only the key box is
                         // shown and the default option is disabled. Continue sits 38 px below the
@@ -1509,7 +1509,7 @@ namespace BriveDor
                         this.cmbUserNames.Visible = false;
                         this.cmbUserNames.Items.Clear();
                     }
-                    else if (num3 == 2)
+                    else if (nKeyState == 2)
                     {
                         // First-time choice: the default key is preselected, so both key boxes
                         // start disabled. Continue sits 55 px below the key box top (152 + 55 =
@@ -1531,7 +1531,7 @@ namespace BriveDor
                         this.cmbUserNames.Visible = false;
                         this.cmbUserNames.Items.Clear();
                     }
-                    else if (num3 == 3)
+                    else if (nKeyState == 3)
                     {
                         // Default-key accounts store the literal "DEFAULTACCOUNT" in place of a
                         // key.
@@ -2478,28 +2478,28 @@ namespace BriveDor
 
         /// <summary>
         /// Grows the login window by however much the message label had to grow. A 27 px label that
-        /// needs 42 px gives num2 = 15 and a 375 x 278 window. It never shrinks; ResetSetWinSizes
+        /// needs 42 px gives nGrowth = 15 and a 375 x 278 window. It never shrinks; ResetSetWinSizes
         /// restores the base size.
         /// </summary>
         private void SetWinSizeProper()
         {
             try
             {
-                int num2 = 0;
+                int nGrowth = 0;
                 int height = this.lblMessage.Height;
                 this.lblMessage.Height = this.CalcLabelHeight(this.lblMessage);
-                num2 = this.lblMessage.Height - height;
+                nGrowth = this.lblMessage.Height - height;
                 if (this.g_strWindowType.Trim().ToLower() == "Login".ToLower())
                 {
-                    if (num2 > 0)
+                    if (nGrowth > 0)
                     {
                         // The signup link and Login button move below the message so it does not
                         // cover them.
                         this.lblNewSignup.Top = this.lblMessage.Bottom + 10;
 
                         this.btnLogin.Top = this.lblMessage.Bottom + 5;
-                        this.Size = new Size(375, 263 + num2);
-                        this.panel_Login.Height += num2;
+                        this.Size = new Size(375, 263 + nGrowth);
+                        this.panel_Login.Height += nGrowth;
                     }
                 }
             }
@@ -2551,16 +2551,16 @@ namespace BriveDor
                 Application.DoEvents();
 
                 GlobalOperation GlobalOp = new GlobalOperation();
-                int num = 0;
-                string lpClassName = "";
-                num = FindWindow(null, UserDetails.strPrefWindow);
-                lpClassName = UserDetails.strTrayExeName;
-                if (num == 0)
+                int wHandle = 0;
+                string sExeName = "";
+                wHandle = FindWindow(null, UserDetails.strPrefWindow);
+                sExeName = UserDetails.strTrayExeName;
+                if (wHandle == 0)
                 {
-                    if (File.Exists(GlobalOp.sEXEPath + lpClassName))
+                    if (File.Exists(GlobalOp.sEXEPath + sExeName))
                     {
                         Application.DoEvents();
-                        Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + lpClassName, "senderr");
+                        Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + sExeName, "senderr");
                         Application.DoEvents();
                     }
                 }
@@ -2743,9 +2743,9 @@ namespace BriveDor
                 GlobalOperation GlobalOp = new GlobalOperation();
                 if (this.lblMessage.Text.Contains("Preferences"))
                 {
-                    int num = 0;
-                    num = FindWindow(null, UserDetails.strPrefWindow);
-                    if (num == 0)
+                    int wHandle = 0;
+                    wHandle = FindWindow(null, UserDetails.strPrefWindow);
+                    if (wHandle == 0)
                     {
                         Process.Start(objUtil.GetShortPath(GlobalOp.sEXEPath) + UserDetails.strTrayExeName, "proxytab");
                     }
@@ -2753,7 +2753,7 @@ namespace BriveDor
                     {
                         obrovex.Util objUtilExtn = new obrovex.Util(GlobalOp.sAppPath, GlobalOp.sEXEPath);
                         objUtilExtn.WriteUserProfile(GlobalOp.sAppPath + "IBCOMMON\\", this.IBWINIDRIVEINI, this.ELMERAIDRIVE, "WM_PREF_PROXY", "1");
-                        SendMessage(num, WM_PREF_PROXY);
+                        SendMessage(wHandle, WM_PREF_PROXY);
                     }
                 }
                 else if (this.lblMessage.Text.Contains("www.bk.example"))
