@@ -232,8 +232,8 @@ namespace BriveDor
                                         if (driveCount == 0)
                                         {
                                             ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
-                                            bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
-                                            if (!flag5)
+                                            bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                            if (!bSizeKnown)
                                             {
                                                 item.SubItems.Add("");
                                             }
@@ -249,8 +249,8 @@ namespace BriveDor
                                         {
                                             ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
 
-                                            bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
-                                            if (!flag5)
+                                            bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                            if (!bSizeKnown)
                                             {
                                                 item.SubItems.Add("");
                                             }
@@ -303,10 +303,10 @@ namespace BriveDor
                                         long outsize = 0;
                                         string outdate = "";
                                         objUtil.GetFileFolderDetails(false, unqbkset1[i], "", out outsize, out outdate);
-                                        bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                        bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                         ListViewItem item = new ListViewItem(unqbkset1[i], 1);
 
-                                        if (!flag5)
+                                        if (!bSizeKnown)
                                         {
                                             item.SubItems.Add("");
                                             item.SubItems.Add(outdate);
@@ -629,8 +629,8 @@ namespace BriveDor
                                             if (driveCount == 0)
                                             {
                                                 ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
-                                                bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
-                                                if (!flag5)
+                                                bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                                if (!bSizeKnown)
                                                 {
                                                     item.SubItems.Add("");
                                                 }
@@ -646,8 +646,8 @@ namespace BriveDor
                                             {
                                                 ListViewItem item = new ListViewItem(FolderBrowserModel.FolderOf(unqbkset1[i]), 2);
 
-                                                bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
-                                                if (!flag5)
+                                                bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                                if (!bSizeKnown)
                                                 {
                                                     item.SubItems.Add("");
                                                 }
@@ -702,10 +702,10 @@ namespace BriveDor
                                                 {
                                                     Write_Trace("treeview GetFileFolderDetails :" + er.Message);
                                                 }
-                                                bool flag5 = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
+                                                bool bSizeKnown = Getsize(FolderDataItems, unqbkset1[i], out lstfsize);
                                                 ListViewItem item = new ListViewItem(unqbkset1[i], 1);
 
-                                                if (!flag5)
+                                                if (!bSizeKnown)
                                                 {
                                                     item.SubItems.Add("");
                                                     item.SubItems.Add(outdate);
