@@ -37,20 +37,8 @@ namespace BriveDor
 
                     BaseItem file = (BaseItem)_treeView.SelectedNode.Tag;
 
-                    // In application modes 2 and 3, the folder that backups are written to
-                    // cannot be a source. It is unchecked again and a message is shown.
-                    if ((UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3) && file.IsFile == false)
-                    {
-                        string foldPath = (file.ItemPath.EndsWith("\\")) ? file.ItemPath : file.ItemPath + "\\";
-                        if (foldPath == GetPortablePath())
-                        {
-                            file.IsChecked = System.Windows.Forms.CheckState.Unchecked;
-                            MessageBoxForm sMsg = new MessageBoxForm();
-                            sMsg.SetMessage(Util.GetMsg("You cannot select '{0}' as your backup set. Reason: The selected path is same as that of backup path.", file.ToString()), "ok");
-                            sMsg.ShowDialog();
-                            return;
-                        }
-                    }
+                    if (RefuseBackupPath(file))
+                        return;
 
                     // The "My Local" root cannot stay checked, so a check on it is undone and
                     // nothing else happens.
@@ -422,27 +410,8 @@ namespace BriveDor
 
                     BaseItem file = (BaseItem)_treeView.SelectedNode.Tag;
 
-                    // Check and Diplay Message for Backup path.
-
-                    if (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3)
-                    {
-                        // In application modes 2 and 3, the folder that backups are written to
-                        // cannot be a source. It is unchecked again and a message is shown.
-                        if (file.IsFile == false)
-                        {
-                            // A trailing "\" is added so the path can be compared with the form
-                            // GetPortablePath returns.
-                            string foldPath = (file.ItemPath.EndsWith("\\")) ? file.ItemPath : file.ItemPath + "\\";
-                            if (foldPath == GetPortablePath())
-                            {
-                                file.IsChecked = System.Windows.Forms.CheckState.Unchecked;
-                                MessageBoxForm sMsg = new MessageBoxForm();
-                                sMsg.SetMessage(Util.GetMsg("You cannot select '{0}' as your backup set. Reason: The selected path is same as that of backup path.", file.ToString()), "ok");
-                                sMsg.ShowDialog();
-                                return;
-                            }
-                        }
-                    }
+                    if (RefuseBackupPath(file))
+                        return;
 
                     if (Convert.ToString(_treeView.SelectedNode.Tag) == "My Local" && file.IsChecked == System.Windows.Forms.CheckState.Checked)
                     {
@@ -808,6 +777,33 @@ namespace BriveDor
         }
 
 
+
+        /// <summary>
+        /// Check and Diplay Message for Backup path. True when the item was refused and unchecked.
+        /// </summary>
+        private bool RefuseBackupPath(BaseItem file)
+        {
+            if (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3)
+            {
+                // In application modes 2 and 3, the folder that backups are written to
+                // cannot be a source. It is unchecked again and a message is shown.
+                if (file.IsFile == false)
+                {
+                    // A trailing "\" is added so the path can be compared with the form
+                    // GetPortablePath returns.
+                    string foldPath = (file.ItemPath.EndsWith("\\")) ? file.ItemPath : file.ItemPath + "\\";
+                    if (foldPath == GetPortablePath())
+                    {
+                        file.IsChecked = System.Windows.Forms.CheckState.Unchecked;
+                        MessageBoxForm sMsg = new MessageBoxForm();
+                        sMsg.SetMessage(Util.GetMsg("You cannot select '{0}' as your backup set. Reason: The selected path is same as that of backup path.", file.ToString()), "ok");
+                        sMsg.ShowDialog();
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
 
         /// <summary>
         /// Clear local tree view.
