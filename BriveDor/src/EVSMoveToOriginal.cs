@@ -98,9 +98,6 @@ namespace BriveDor
                             m_UIForm.SearchEndCount = listview_Search.m_ListViewControl.Items.Count.ToString();
                         }
                          objWriteLog.OperationWriteLog(objUtil ,obj ,strDateTime);
-                        // The busy indicator is turned off here and again once every path below
-                        // has finished, or in the catch.
-                        ShowProcessing(false);
                       }
                       else
                       {

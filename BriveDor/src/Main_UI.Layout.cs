@@ -338,7 +338,7 @@ namespace BriveDor
                 {
                     // LParam packs screen coordinates as low word X and high word Y; they are
                     // converted to client coordinates before being compared with ClientSize.
-                    Point point1 = new Point(unchecked((short)(((int)((long)m.LParam)) & 65535)), unchecked((short)(((int)((long)m.LParam)) >> 16)));
+                    Point point1 = new Point((short)(((int)((long)m.LParam)) & 65535), (short)(((int)((long)m.LParam)) >> 16));
                     point1 = this.PointToClient(point1);
                     // Corners are tested before plain edges so a point inside both an edge band
                     // and a corner reports the diagonal code; moving the edge checks above would

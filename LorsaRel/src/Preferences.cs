@@ -240,7 +240,6 @@ namespace LorsaRel
                     SetDefaultINIKeys();
                 }
                 frmViewLogs = new ViewLogs();
-                frmViewLogs.UserName = sUserName;
                 // "senderr" selects the "FromMain" mode of the error report. The same value is
                 // tested again below to open the report after the form is hidden.
                 if (strOptions == "senderr")
