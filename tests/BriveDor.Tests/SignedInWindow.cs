@@ -47,14 +47,7 @@ namespace BriveDor.Tests
             ComboBox drive = Get<ComboBox>(form, "cmbbox_PortableDrive");
             drive.SelectedIndex = drive.Items.Add(Path.Combine(root, "drive"));
             user.bLogedin = true;
-            closer.Tick += delegate
-            {
-                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
-                {
-                    message += Get<Label>(box, "lblMessageText").Text;
-                    box.DialogResult = answer;
-                }
-            };
+            closer.Tick += delegate { message += Answer(answer); };
             closer.Start();
         }
 
@@ -66,19 +59,24 @@ namespace BriveDor.Tests
                 Directory.Delete(root, true);
         }
 
+        /// <summary>Answers each message box on show; returns their texts.</summary>
+        private static string Answer(DialogResult answer)
+        {
+            string seen = "";
+            foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+            {
+                seen += Get<Label>(box, "lblMessageText").Text;
+                box.DialogResult = answer;
+            }
+            return seen;
+        }
+
         /// <summary>Runs work with each message box it shows answered OK; returns their texts.</summary>
         internal static string AnsweringOK(Action work)
         {
             string seen = "";
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += delegate
-            {
-                foreach (MessageBoxForm box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
-                {
-                    seen += Get<Label>(box, "lblMessageText").Text;
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
+            closer.Tick += delegate { seen += Answer(DialogResult.OK); };
             closer.Start();
             work();
             closer.Dispose();
