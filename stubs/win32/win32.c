@@ -462,7 +462,8 @@ typedef int (*WNDPROC)(int hwnd, int msg, intptr_t wParam, intptr_t lParam);
 static struct { unsigned hwnd; int proc; intptr_t addr; } procs[64];
 
 /* The address in executable memory of this process whose low 32 bits are p; 0 when there is none,
-   or more than one. */
+   or more than one. The search of a mapping stops where the next candidate would wrap past the
+   top of the address space, as after [vsyscall]. */
 static intptr_t code_address(int p)
 {
     FILE *f = fopen("/proc/self/maps", "r");
@@ -471,7 +472,7 @@ static intptr_t code_address(int p)
     intptr_t found = 0;
     int count = 0;
     while (f && fscanf(f, "%lx-%lx %4s%*[^\n]", &lo, &hi, perm) == 3)
-        for (a = (lo & ~0xFFFFFFFFul) | (unsigned)p; perm[2] == 'x' && a < hi; a += 0x100000000ul)
+        for (a = (lo & ~0xFFFFFFFFul) | (unsigned)p; perm[2] == 'x' && a < hi && a >= (lo & ~0xFFFFFFFFul); a += 0x100000000ul)
             if (a >= lo) { found = (intptr_t)a; count++; }
     if (f) fclose(f);
     return count == 1 ? found : 0;
