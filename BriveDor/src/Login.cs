@@ -2596,8 +2596,10 @@ namespace BriveDor
 
                 bProxy = GlobalOp.GetProxyStatus();
 
-                obrovex.Http objHttp = new obrovex.Http(LOCALPATH, FILEPATHNAME);
-                if (objHttp.ExecutePost(sServer, sURLParam, "", bProxy, "GET", out sStatus))
+                obrovex.Http objHttp = new obrovex.Http(GlobalOp.sLogPath, GlobalOp.sEXEPath);
+                // The query, which holds the password, is sent as the POST body, not in the address.
+                int nQuery = sURLParam.IndexOf('?') + 1;
+                if (objHttp.ExecutePost(sServer, sURLParam.Substring(0, nQuery), sURLParam.Substring(nQuery), bProxy, "POST", out sStatus))
                 {
                     sStatus = sStatus.Trim(new char[] { '\n', '\r' });
                     // A "SUCCESS:<token>" reply has its token appended to the SuccessLink

@@ -173,16 +173,19 @@ namespace BriveDor
                         }//if(strData.Length>2)
                         else
                         {
+                            objDBOPer.DB_UnInitializeLocalDB();
                             return false;
                         }
                     }//if(bCreateTimeStamp==true)
                     else
                     {
+                        objDBOPer.DB_UnInitializeLocalDB();
                         return false;
                     }
                 }//bdata==true && Tempdata!=""
                 else
                 {
+                    objDBOPer.DB_UnInitializeLocalDB();
                     return false;
                 }
             }//try

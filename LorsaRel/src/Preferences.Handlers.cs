@@ -513,7 +513,9 @@ namespace LorsaRel
 
                 httpCode = GetProxyStatus();
                 httpObj = new Http(LOCALPATH, FILEPATHNAME);
-                if (httpObj.ExecutePost(sServerAddr, sServerParameters, "", httpCode, "GET", out resultValue))
+                // The query, which holds the password, is sent as the POST body, not in the address.
+                int nQuery = sServerParameters.IndexOf('?') + 1;
+                if (httpObj.ExecutePost(sServerAddr, sServerParameters.Substring(0, nQuery), sServerParameters.Substring(nQuery), httpCode, "POST", out resultValue))
                 {
                     resultValue = resultValue.Trim('\n', '\r');
 

@@ -76,20 +76,19 @@ namespace LorsaRel
                     {
                         try
                         {
-                            // When called off the UI thread, the call is marshalled onto the
-                            // form's thread before any controls are touched.
-                            if (this.tab_PrefTabCntrl.InvokeRequired)
-                            {
-                                this.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
-                            }
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF", "0");
 
+                            // The controls are touched on the form's thread, through Invoke; this
+                            // thread waits for that and then goes on polling.
                             // Tab index 0 is selected for a plain preferences request. The proxy
                             // request selects the General page, which holds the proxy controls,
                             // and the exclude request uses index 1.
-                            this.tab_PrefTabCntrl.SelectedIndex = 0;
-                            mnuPreferences_Click(null, null);
+                            this.Invoke(new RemoteLoadDelegate(delegate
+                            {
+                                this.tab_PrefTabCntrl.SelectedIndex = 0;
+                                mnuPreferences_Click(null, null);
+                            }));
                         }
                         catch { }
                     }
@@ -98,15 +97,14 @@ namespace LorsaRel
                     {
                         try
                         {
-                            if (this.tab_PrefTabCntrl.InvokeRequired)
-                            {
-                                this.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
-                            }
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_PROXY", "0");
 
-                            this.tab_PrefTabCntrl.SelectedTab = this.Generaltabpage;
-                            mnuPreferences_Click(null, null);
+                            this.Invoke(new RemoteLoadDelegate(delegate
+                            {
+                                this.tab_PrefTabCntrl.SelectedTab = this.Generaltabpage;
+                                mnuPreferences_Click(null, null);
+                            }));
                         }
                         catch { }
                     }
@@ -115,15 +113,14 @@ namespace LorsaRel
                     {
                         try
                         {
-                            if (this.tab_PrefTabCntrl.InvokeRequired)
-                            {
-                                this.tab_PrefTabCntrl.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
-                            }
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_EXCL", "0");
 
-                            this.tab_PrefTabCntrl.SelectedIndex = 1;
-                            mnuPreferences_Click(null, null);
+                            this.Invoke(new RemoteLoadDelegate(delegate
+                            {
+                                this.tab_PrefTabCntrl.SelectedIndex = 1;
+                                mnuPreferences_Click(null, null);
+                            }));
                         }
                         catch { }
                     }
@@ -133,17 +130,16 @@ namespace LorsaRel
                     {
                         try
                         {
-                            if (this.tab_PrefTabCntrl.InvokeRequired)
-                            {
-                                this.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
-                            }
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_SCH_PROG", "0");
 
-                            this.tab_PrefTabCntrl.SelectedIndex = 0;
-                            // A schedule-progress request shows the progress window rather than
-                            // the preferences page.
-                            notifyIconTray_Progress(true);
+                            this.Invoke(new RemoteLoadDelegate(delegate
+                            {
+                                this.tab_PrefTabCntrl.SelectedIndex = 0;
+                                // A schedule-progress request shows the progress window rather
+                                // than the preferences page.
+                                notifyIconTray_Progress(true);
+                            }));
                         }
                         catch { }
                     }
@@ -154,8 +150,11 @@ namespace LorsaRel
                         // The flag is cleared before hiding, so the minimise request is acted on
                         // once per set.
                         objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "MainAppMin", "0");
-                        notifyIconTray.Visible = true;
-                        this.Hide();
+                        this.Invoke(new RemoteLoadDelegate(delegate
+                        {
+                            notifyIconTray.Visible = true;
+                            this.Hide();
+                        }));
                     }
 
                     objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_ERR_REP", ref sStatus);
@@ -163,29 +162,28 @@ namespace LorsaRel
                     {
                         try
                         {
-                            if (this.tab_PrefTabCntrl.InvokeRequired)
-                            {
-                                this.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
-                            }
                             if (sStatus != "0" && sStatus != "")
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_ERR_REP", "0");
 
-                            this.tab_PrefTabCntrl.SelectedIndex = 0;
-
-                            // A fresh report form is created each time, so it opens in its
-                            // "FromMain" state instead of reusing an old instance.
-                            frmSendReport.Dispose();
-                            frmSendReport = new SendErrorReport("FromMain");
-
-                            OpenSendErrReport();
-
-                            // The report window is looked up by its title. It is brought to the
-                            // front only if a handle was found, since 0 means no match.
-                            int WinHwnd = FindWindow(null, "SendErrorReport");
-                            if (WinHwnd != 0)
+                            this.Invoke(new RemoteLoadDelegate(delegate
                             {
-                                SetForegroundWindow(WinHwnd);
-                            }
+                                this.tab_PrefTabCntrl.SelectedIndex = 0;
+
+                                // A fresh report form is created each time, so it opens in its
+                                // "FromMain" state instead of reusing an old instance.
+                                frmSendReport.Dispose();
+                                frmSendReport = new SendErrorReport("FromMain");
+
+                                OpenSendErrReport();
+
+                                // The report window is looked up by its title. It is brought to
+                                // the front only if a handle was found, since 0 means no match.
+                                int WinHwnd = FindWindow(null, "SendErrorReport");
+                                if (WinHwnd != 0)
+                                {
+                                    SetForegroundWindow(WinHwnd);
+                                }
+                            }));
                         }
                         catch { }
                     }
@@ -451,7 +449,7 @@ namespace LorsaRel
                                             strCombineMsg = "The scheduled backup is in progress.";
 
                                             if (!bpReceiveCall)
-                                                pReceiveMsg((IntPtr)0, false);
+                                                pReceiveMsg((IntPtr)0, true);
                                         }
                                         else
                                         {
@@ -518,6 +516,12 @@ namespace LorsaRel
                         else
                         {
                             notifyIconTray.Text = strMsg;
+                            // Once the scheduled backup has ended, strMsg is cleared, so the
+                            // checks above run again and update the tooltip and progress window.
+                            if (!CheckforSchduleBackupStatus())
+                            {
+                                strMsg = "";
+                            }
                         }
                     }
                     // A tray tooltip never stays empty.
@@ -565,7 +569,7 @@ namespace LorsaRel
                         strMsg = "The scheduled backup is in progress.";
 
                         if (!bpReceiveCall)
-                            pReceiveMsg((IntPtr)0, false);
+                            pReceiveMsg((IntPtr)0, true);
                     }
                     else
                     {

@@ -98,6 +98,28 @@ namespace BriveDor.Tests
             Assert.Equal("Login to your account", Get<Label>(form, "lbl_UserName").Text);
         }
 
+        /// <summary>
+        /// Account Settings asks the account server for a page token with the signed-in password,
+        /// which goes in a POST request's body rather than in a GET address.
+        /// </summary>
+        [Fact]
+        public void AccountSettingsPostsThePasswordToTheServer()
+        {
+            login.setLoginDetails("alice", "alice123", true);
+            login.Login_Click();
+            Label settings = Get<Label>(login, "lblAccSettings");
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settings, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+            string seen = "";
+            while (!seen.Contains("account_links"))
+            {
+                System.Threading.Tasks.Task<string> line = server.StandardOutput.ReadLineAsync();
+                Assert.True(line.Wait(10000), "no request after " + seen);
+                seen = line.Result;
+            }
+            Assert.Equal("POST /cgi-bin/account_links.cgi 200", seen);
+        }
+
         [Fact]
         public void ANewKeyChosenAfterSigningInByEmailMustMatchItsConfirmation()
         {

@@ -6,7 +6,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using obrovex;
@@ -308,6 +310,48 @@ namespace LorsaRel.Tests
             Assert.Equal("MessageBoxForm: The latest version of BriveDor is already installed on your computer", seen.Trim());
         }
 
+        /// <summary>
+        /// Change Password asks the account server for a page token, here through the proxy set in
+        /// Preferences: the password goes in the request's body, not in its address, which proxies
+        /// and server logs keep.
+        /// </summary>
+        [Fact]
+        public void ChangePasswordSendsThePasswordInTheBodyNotTheAddress()
+        {
+            SignIn("alice", "alice123");
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            util.WriteUserProfile(Common, INI, "Proxy", "ProxyName", "127.0.0.1");
+            util.WriteUserProfile(Common, INI, "Proxy", "ProxyPort", ((IPEndPoint)proxy.LocalEndpoint).Port.ToString());
+            Task<string> server = Task.Run(() =>
+            {
+                using (TcpClient client = proxy.AcceptTcpClient())
+                {
+                    string seen = "";
+                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                    for (string line = reader.ReadLine(); line != ""; line = reader.ReadLine())
+                        seen += line + "\n";
+                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
+                    if (seen.Contains("100-continue"))
+                        client.GetStream().Write(reply, 0, reply.Length);
+                    Match length = Regex.Match(seen, @"Content-Length: (\d+)");
+                    char[] body = new char[length.Success ? int.Parse(length.Groups[1].Value) : 0];
+                    reader.ReadBlock(body, 0, body.Length);
+                    reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    client.GetStream().Write(reply, 0, reply.Length);
+                    return seen + new string(body);
+                }
+            });
+            Preferences f = Open();
+            Raise(Get<Label>(f, "lblChangePswd"), "OnClick", EventArgs.Empty);
+            Assert.True(server.Wait(10000));
+            proxy.Stop();
+            string request = server.Result;
+            Assert.StartsWith("POST http://accounts.bk.example/cgi-bin/account_links.cgi", request);
+            Assert.DoesNotContain("alice123", request.Split('\n')[0]);
+            Assert.EndsWith("\nuid=alice&pwd=alice123&op_type=pwd_chng", request);
+        }
+
         [Fact]
         public void TrayMenuPausesDisablesStopsAndManagesTheScheduledBackups()
         {
@@ -385,6 +429,34 @@ namespace LorsaRel.Tests
             util.SendOutData("<item bckstart=\"0\" fname=\"/home/alice/a.doc\" size=\"2048\" cumsize=\"4096\" totrfsize=\"9728\" totpers=\"42\" telapse=\"0:01\" tleft=\"0:02\" trfrate=\"2 KB/s\" type=\"F\"/>", 3, f.Handle.ToInt64());
             Assert.Contains("42% completed", Get<string>(f, "strBalloonTipText"));
             Assert.Equal(42, Get<ProgressBarControl.ProgressBar>(Get<Form>(f, "frmProgress"), "progressBarBkp").Value);
+            f.Hide();
+        }
+
+        /// <summary>
+        /// A remote command does its window work on the window's thread and leaves it free at once,
+        /// while the polling goes on on its own thread. Should the polling loop hold this thread, it
+        /// is ended after 10 s (its Util taken away, as at Dispose) and the time taken fails.
+        /// </summary>
+        [Fact]
+        public void ARemoteCommandLeavesTheWindowsThreadFree()
+        {
+            SignIn("alice", "alice123");
+            Preferences f = Open();
+            f.Show();
+            TabControl tabs = Get<TabControl>(f, "tab_PrefTabCntrl");
+            tabs.SelectedIndex = 0;
+            Stopwatch watch = Stopwatch.StartNew();
+            using (new System.Threading.Timer(delegate { typeof(Preferences).GetField("objUtil", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, null); }, null, 10000, Timeout.Infinite))
+            {
+                util.WriteUserProfile(Common, INI, SEC, "WM_PREF_EXCL", "1");
+                while (tabs.SelectedIndex != 1 && watch.ElapsedMilliseconds < 8000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            }
+            Assert.Equal("1 0", tabs.SelectedIndex + " " + Ini(SEC, "WM_PREF_EXCL"));
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 8000);
             f.Hide();
         }
 
