@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -319,33 +318,26 @@ namespace LorsaRel.Tests
         public void ChangePasswordSendsThePasswordInTheBodyNotTheAddress()
         {
             SignIn("alice", "alice123");
-            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener proxy = new HttpListener();
+            proxy.Prefixes.Add("http://*:" + port + "/");
             proxy.Start();
             util.WriteUserProfile(Common, INI, "Proxy", "ProxyName", "127.0.0.1");
-            util.WriteUserProfile(Common, INI, "Proxy", "ProxyPort", ((IPEndPoint)proxy.LocalEndpoint).Port.ToString());
+            util.WriteUserProfile(Common, INI, "Proxy", "ProxyPort", port.ToString());
             Task<string> server = Task.Run(() =>
             {
-                using (TcpClient client = proxy.AcceptTcpClient())
-                {
-                    string seen = "";
-                    StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
-                    for (string line = reader.ReadLine(); line != ""; line = reader.ReadLine())
-                        seen += line + "\n";
-                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
-                    if (seen.Contains("100-continue"))
-                        client.GetStream().Write(reply, 0, reply.Length);
-                    Match length = Regex.Match(seen, @"Content-Length: (\d+)");
-                    char[] body = new char[length.Success ? int.Parse(length.Groups[1].Value) : 0];
-                    reader.ReadBlock(body, 0, body.Length);
-                    reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                    client.GetStream().Write(reply, 0, reply.Length);
-                    return seen + new string(body);
-                }
+                HttpListenerContext context = proxy.GetContext();
+                string seen = context.Request.HttpMethod + " " + context.Request.RawUrl + "\n" + new StreamReader(context.Request.InputStream).ReadToEnd();
+                context.Response.Close();
+                return seen;
             });
             Preferences f = Open();
             Raise(Get<Label>(f, "lblChangePswd"), "OnClick", EventArgs.Empty);
             Assert.True(server.Wait(10000));
-            proxy.Stop();
+            proxy.Close();
             string request = server.Result;
             Assert.StartsWith("POST http://accounts.bk.example/cgi-bin/account_links.cgi", request);
             Assert.DoesNotContain("alice123", request.Split('\n')[0]);
